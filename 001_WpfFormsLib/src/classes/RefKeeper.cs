@@ -1,0 +1,9 @@
+namespace WpfFormsLib.classes
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class RefKeeper
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using WpfFormsLib.forms;
+
+namespace WpfFormsRes.forms.fns.vodn
+{
+  /// <summary>
+  /// Only the form version and the file prefix differ from generic_nbo.
+  /// </summary>
+  public class NoVodanal501 : generic_nbo
+  {
+    protected override string getVersForm()
+    {
+      return "5.01";
+    }
+
+    protected override string getFilePrefix()
+    {
+      return "NO_VODANAL";
+    }
+  }
+}

@@ -1,0 +1,22 @@
+using WpfFormsLib;
+using WpfFormsLib.classes;
+using WpfFormsLib.forms;
+using WpfFormsLib.controls.sravneniya;
+using System.Windows;
+using WpfFormsLib.classes.nabivalka;
+using CommonWpfLib.utils;
+using System.Windows.Controls;
+using CommonLib;
+
+namespace WpfFormsRes.forms.rs
+{
+  /// <summary>
+  /// Adds nothing to generic_rosstat; all behaviour is inherited from the base class.
+  /// </summary>
+  class stk_un_p1_1 : generic_rosstat
+  {
+    public stk_un_p1_1()
+    {
+    }
+  }
+}

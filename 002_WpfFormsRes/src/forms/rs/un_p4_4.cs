@@ -1,0 +1,22 @@
+using WpfFormsLib;
+using WpfFormsLib.classes;
+using WpfFormsLib.forms;
+using WpfFormsLib.controls.sravneniya;
+using WpfFormsLib.classes.nabivalka;
+using System.Windows;
+using CommonWpfLib.utils;
+using System.Windows.Controls;
+using CommonLib;
+
+namespace WpfFormsRes.forms.rs
+{
+  /// <summary>
+  /// Empty subclass, so every behaviour of this form comes from generic_rosstat.
+  /// </summary>
+  class un_p4_4 : generic_rosstat
+  {
+    public un_p4_4()
+    {
+    }
+  }
+}

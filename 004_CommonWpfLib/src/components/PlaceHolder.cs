@@ -1,0 +1,9 @@
+namespace CommonWpfLib.components
+{
+    /// <summary>
+    /// Empty internal class with no members.
+    /// </summary>
+    class PlaceHolder
+    {
+    }
+}

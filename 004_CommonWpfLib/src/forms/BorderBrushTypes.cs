@@ -1,0 +1,10 @@
+namespace CommonWpfLib.forms
+{
+	/// <summary>
+	/// Line styles for border brushes.
+	/// </summary>
+	public enum BorderBrushTypes
+	{
+		Solid, Punktir, Dotted
+	}
+}

@@ -1,0 +1,9 @@
+namespace CommonWpfLib.ogni
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    class Class1
+    {
+    }
+}

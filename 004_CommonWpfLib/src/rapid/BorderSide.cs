@@ -1,0 +1,10 @@
+namespace CommonWpfLib.rapid
+{
+	/// <summary>
+	/// The four sides of a cell border.
+	/// </summary>
+	public enum BorderSide
+	{
+		Left, Right, Top, Bottom 
+	}
+}

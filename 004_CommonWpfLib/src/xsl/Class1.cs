@@ -1,0 +1,18 @@
+using CommonLib;
+using System.Windows;
+using System.Windows.Controls;
+
+using CommonLib.xml.xsl;
+
+namespace CommonWpfLib.xsl
+{
+  /// <summary>
+  /// Has no members beyond an empty constructor.
+  /// </summary>
+  class Class1
+  {
+    public Class1()
+    {
+    }
+  }
+}
