@@ -5,6 +5,6 @@ namespace CommonWpfLib.XSD
 	/// </summary>
 	public enum XsdBaseTypes
 	{
-		str, dec, int1
+		str, dec, int1, String = str, Integer = int1, integer = int1, token = str
 	}
 }

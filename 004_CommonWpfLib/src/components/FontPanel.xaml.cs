@@ -10,8 +10,6 @@ using CommonWpfLib.rapid2;
 
 namespace CommonWpfLib.components
 {
-    public delegate void RefreshingSampleDelegate(FontPanel fp);
-    public delegate void IncrementFontSizeDelegate(FontPanel fp);
     public partial class FontPanel : UserControl
     {
         #region events

@@ -1,5 +1,4 @@
 using CommonLib;
-using CommonWpfLib.Controls;
 using CommonWpfLib.rapid.forms;
 using CommonWpfLib.utils;
 using System;

@@ -5,18 +5,12 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Xml;
 using System.IO;
-using CommonLib.rapid;
-using CommonLib.utils;
 using CommonWpfLib.utils;
 using CommonWpfLib.components;
 using System.Windows.Media;
 using CommonWpfLib.rapid.functions;
-using CommonWpfLib.interfaces;
 using CommonWpfLib.XSD;
-using CommonLib.forms;
 using CommonWpfLib.rapid.forms;
-using CommonWpfLib.builder;
-using CommonWpfLib.direct_print;
 using System.Windows.Xps.Packaging;
 
 namespace CommonWpfLib.rapid {

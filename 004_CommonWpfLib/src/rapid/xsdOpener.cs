@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using CommonLib;
 
-using CommonLib.vis;
-using CommonLib.data;
 using CommonLib.util;
 using CommonWpfLib.rapid.forms;
 using CommonWpfLib.utils;

@@ -33,7 +33,7 @@ namespace CommonWpfLib.rapid2
             {
                 // For a stack panel the captured font is not used, and each child grid applies its
                 // own format.
-                foreach (var gr2 in b2.ChildrenGrids)
+                foreach (Grid2 gr2 in b2.ChildrenGrids)
                 {
                     gr2.ScatterFormat();
                 }

@@ -6,10 +6,8 @@ using CommonWpfLib.rapid;
 using CommonLib.sps;
 using CommonWpfLib.utils;
 using System.Windows;
-using CommonLib.forms;
 using CommonWpfLib.sps.items;
 using CommonWpfLib.components;
-using CommonWpfLib.sps.forms;
 
 namespace CommonWpfLib.sps {
     /// <summary>

@@ -11,10 +11,8 @@ using CommonWpfLib.utils;
 using System.Linq;
 using System.Windows;
 using System.Xml;
-using CommonLib.forms;
 using CommonWpfLib.sps.items;
 using CommonWpfLib.components;
-using CommonWpfLib.sps.forms;
 using System.Windows.Media;
 
 namespace CommonWpfLib.sps {

@@ -11,7 +11,6 @@ using CommonWpfLib.sps.items;
 using CommonWpfLib.utils;
 using CommonWpfLib.components;
 using CommonLib.sps;
-using CommonLib.sps.int3;
 
 namespace CommonWpfLib.sps
 {

@@ -443,9 +443,9 @@ namespace CommonWpfLib.video {
 
                 RennefenLogger.info("файл сохранен: " + resultFileName);
                 long resultSize = new FileInfo(resultFileName).Length;
-                String resSizeS = FileUtils.verbolizeFileSize(resultSize);
+                String resSizeS = FileUtils.verboseFileSize(resultSize);
                 long totalInFilesSize = getTotalStartFilesSize(listOfPics);
-                String inSizeS = FileUtils.verbolizeFileSize(totalInFilesSize);
+                String inSizeS = FileUtils.verboseFileSize(totalInFilesSize);
                 double rate = (double)totalInFilesSize / (double)resultSize;
                 String s = String.Format("\r\nисходные: {0},\r\nрезультатный:{1},\r\nотношение: {2}" +
                     "\r\nкадров: {3}\r\n{4}", inSizeS, resSizeS, rate, listOfPics.Length, GetType().Name);

@@ -20,11 +20,6 @@ using System.Xml;
 namespace CommonWpfLib.video
 {
     /// <summary>
-    /// Progress callback: v is the current step, m the total.
-    /// </summary>
-    public delegate void MyDelProgr(int v, int m);
-
-    /// <summary>
     /// Логика взаимодействия для WindowVideo.xaml
     /// </summary>
     public partial class WindowVideo : System.Windows.Window

@@ -2,7 +2,6 @@ using CommonLib;
 using System.Windows;
 using System.Windows.Controls;
 
-using CommonLib.xml.xsl;
 
 namespace CommonWpfLib.xsl
 {

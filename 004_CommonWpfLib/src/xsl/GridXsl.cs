@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommonLib.xml.xsl;
 using System.Xml;
 using System.Windows.Controls;
 using CommonWpfLib.components;
 using CommonLib;
 using System.Windows;
-using CommonLib.sps.xml;
 using System.Windows.Markup;
 using CommonLib.sps;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows;
 using System.Xml;
-using CommonLib.Xml;
 
 namespace CommonWpfLib.rapid.functions
 {

@@ -9,10 +9,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using CommonWpfLib.rapid;
 using CommonWpfLib.utils;
-using CommonLib.utils;
 using CommonWpfLib.rapid.functions;
-using CommonWpfLib.rapid2.complex;
-using CommonWpfLib.rapid2.complex.helpers;
 
 namespace CommonWpfLib.rapid2.forms {
 	/// <summary>

@@ -7,10 +7,8 @@ using CommonWpfLib.rapid;
 using CommonLib.sps;
 using CommonWpfLib.utils;
 using System.Windows;
-using CommonLib.forms;
 using CommonWpfLib.sps.items;
 using CommonWpfLib.components;
-using CommonWpfLib.sps.forms;
 using System.Windows.Media;
 
 namespace CommonWpfLib.sps.items {
