@@ -18,7 +18,6 @@ using CommonWpfLib.utils;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.nabivalka;
 using WpfFormsLib.forms;
-using WpfFormsLib.classes.reestr;
 using WpfFormsLib.classes.fake;
 
 

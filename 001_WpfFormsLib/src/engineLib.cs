@@ -13,7 +13,6 @@ using System.Xml;
 using WpfFormsLib.classes;
 using System.Xml.Schema;
 using WpfFormsLib.classes.nabivalka.dirs;
-using WpfFormsLib.classes.nabivalka.trees;
 using System.Windows.Media;
 using CommonLib.util;
 using WpfFormsLib.forms;
@@ -782,9 +781,9 @@ namespace WpfFormsLib
                   {
                     
                     string[] arr = win.getSubItems();
-                    string s = cr.getResultValue(arr, proc, b);
-                    tb.Text = s;
-                    if (afterRefPressed != null) afterRefPressed(tb, b, s, prevVal, null);
+                    string s1 = cr.getResultValue(arr, proc, b);
+                    tb.Text = s1;
+                    if (afterRefPressed != null) afterRefPressed(tb, b, s1, prevVal, null);
                     cr.afterAll(tb);
                     return;
                   }
@@ -809,12 +808,12 @@ namespace WpfFormsLib
                   {
 
                     string[] arr = win1.getSubItems();
-                    string s = rps.getResultValue(arr, proc, b);
-                    tb.Text = proc.processValueAfterRef(tb, s);
+                    string s1 = rps.getResultValue(arr, proc, b);
+                    tb.Text = proc.processValueAfterRef(tb, s1);
                     if (proc is generic_rosstat)
                       tb.DependsReset(proc as generic_rosstat);
                     if (afterRefPressed != null)
-                      afterRefPressed(tb, b, s, prevVal, null);
+                      afterRefPressed(tb, b, s1, prevVal, null);
                     return;
                   }
                   else

@@ -1,6 +1,5 @@
 using CommonLib;
 using CommonWpfLib.utils;
-using RennefenUchetLib;
 using Microsoft.Win32;
 using WpfFormsLib;
 using System;

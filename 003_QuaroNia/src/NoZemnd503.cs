@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml;
 using CommonWpfLib.utils;
-using RennefenUchetLib.Reports;
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.nabivalka;
@@ -16,6 +15,10 @@ namespace QuaroNia
 {
   class NoZemnd503:generic_nbo_oktmo_kbk
   {
+    /// <summary>
+    /// Line separator of the reference texts built below.
+    /// </summary>
+    const string r = "\r\n";
 
     /// <summary>
     /// Ids whose values are stored as "code/second" split across two boxes in one row.

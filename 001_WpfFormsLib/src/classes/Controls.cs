@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using WpfFormsLib;
 using System.Linq;
-using WpfFormsLib.commonPanels;
-using BellaBex.common;
 using WpfFormsLib.classes;
 using CommonWpfLib;
 using WpfFormsLib.classes.editor;

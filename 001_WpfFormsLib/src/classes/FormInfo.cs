@@ -8,8 +8,6 @@ using System.Linq;
 using System.Xml;
 using WpfFormsLib.forms;
 using WpfFormsLib.classes.nabivalka;
-using WpfFormsLib.classes.dir;
-using CommonWpfLib.grid;
 
 namespace WpfFormsLib.classes
 {

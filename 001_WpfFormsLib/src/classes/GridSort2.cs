@@ -152,7 +152,7 @@ namespace WpfFormsLib.classes {
       if (indices != null && indices.Count > 0) {
         listFast.Clear();
 
-        var map = getMapOfRows(this);
+        var map = CommonHelper.getMapOfRows(this);
         // Row 0 is the header, so listFast[i-1] holds grid row i; search adds 1 back for the same
         // reason.
         for (int i = 1; i < map.Count; i++) {

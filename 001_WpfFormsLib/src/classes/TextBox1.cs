@@ -12,14 +12,11 @@ using System.Windows.Documents;
 using System.Xml.Schema;
 using WpfFormsLib.forms;
 using WpfFormsLib.classes.nabivalka;
-using weba.Code.rennefen;
 using System.Windows.Input;
 using CommonWpfLib.utils;
 using CommonLib.XSD;
 using CommonWpfLib.XSD;
 using CommonWpfLib.utils.check;
-using weba.Code.jurFizReploader;
-using CommonLib.utils;
 
 namespace WpfFormsLib.classes
 {

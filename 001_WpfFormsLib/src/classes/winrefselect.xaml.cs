@@ -1,12 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using CommonLib.Reference;
 using WpfFormsLib.uc;
-using CommonWpfLib.classes;
-using CommonWpfLib.Formats;
-using CommonWpfLib.Interfaces;
-using CommonWpfLib.Reference;
 using WpfFormsLib.classes;
 using CommonWpfLib.components.gridsort;
 using CommonLib;
@@ -22,7 +17,7 @@ namespace WpfFormsLib.classes
         public WinRefSelect()
         {
             InitializeComponent();
-            RennefenLib.engineLib.setIconAndBackground(this);
+            engineLib.setIconAndBackground(this);
         }
         /// <summary>
         /// A null array is shown as an empty list in the title but is still passed on to the

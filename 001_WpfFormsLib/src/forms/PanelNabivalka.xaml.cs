@@ -4,7 +4,6 @@ using CommonWpfLib.utils;
 using CommonWpfLib.components.gridsort;
 using CommonWpfLib.forms;
 using CommonWpfLib.utils.serial;
-using RennefenLib.GUI;
 using RennefenLib.util;
 using WpfFormsLib.classes.editor;
 using WpfFormsLib.classes.fake;
@@ -87,7 +86,7 @@ namespace WpfFormsLib.forms {
 			colMain.Width = new GridLength(widthStarToLeftPanel, GridUnitType.Star);
             if (engineLib.settHelper != null) tbCurrControlId.Text = engineLib.settHelper.lastRsCtrlId;
 			this.SnapsToDevicePixels = true;
-			engineLib.setVisToGroup(new[] { btnElems, btnPreview, btnXsd, btnXaml, btnResave, cbHelper , btnSave2File});
+			engineLib.setVisToGroup(new UIElement[] { btnElems, btnPreview, btnXsd, btnXaml, btnResave, cbHelper , btnSave2File});
 			engineLib.setVis(toolBarHidden);
 			showNoErrorsPanel(false);
 			CommandBinding cb = new CommandBinding(DataCommands1.Req);
@@ -177,9 +176,9 @@ namespace WpfFormsLib.forms {
 				lbi.Tag = tc.Items[i];
 				lb.Items.Add(lbi);
 			}
-			var w = new WinCommonDialog();w.Title = "Список закладок";engineLib.setIconAndBackground(w);
+			var w = new WinAskPredst();w.Title = "Список закладок";engineLib.setIconAndBackground(w);
 			lb.MouseDoubleClick += (s, e1) => { w.pressOK(); };
-			w.init(lb);
+			w.initWithScroll(lb);
 			bool? bb = w.ShowDialog();
 			if (bb == true) {
 				if (lb.SelectedItems.Count > 0) {
@@ -1174,7 +1173,7 @@ namespace WpfFormsLib.forms {
 					engineLib.tell("Не удалось сформировать документ для визуализации!");return;
 				}
 				tit = tit.Trim();
-				CommonLib.forms.FormShowHtml.showHtml(htm, tit);
+				new CommonWpfLib.forms.FormShowHtml(htm) { Title = tit }.ShowDialog();
 			});
 		}
 		void print2_Click(object sender, RoutedEventArgs e) {
@@ -1334,12 +1333,12 @@ namespace WpfFormsLib.forms {
 				}
 
 				var scrol = new ScrollViewer();scrol.Content=gs ;
-				var w = new WinCommonDialog();
+				var w = new WinAskPredst();
 				w.MouseDoubleClick += (s, e1) => {
 					w.pressOK();
 				};
 				w.Width = 1024;w.Height = 768;
-				w.init(scrol);
+				w.initWithScroll(scrol);
 				
 				bool? bb = w.ShowDialog();
 				if (bb == true) {

@@ -2,14 +2,12 @@ using CommonLib;
 using CommonWpfLib;
 using System;
 using System.Windows;
-using BellaBex;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using WpfFormsLib.classes;
 using CommonWpfLib.components.gridsort;
 using System.Windows.Data;
 using System.Linq;
-using CommonLib.xmlkits;
 using WpfFormsLib.classes.nabivalka.dirs;
 using WpfFormsLib.classes.procInfos;
 namespace WpfFormsLib.forms

@@ -1,4 +1,3 @@
-using BellaBex;
 using CommonWpfLib;
 using System.Windows;
 using System.Windows.Controls;

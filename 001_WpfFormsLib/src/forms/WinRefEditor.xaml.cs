@@ -62,6 +62,11 @@ namespace WpfFormsLib.forms
 
 		}
 
+		void refreshFromDB()
+		{
+			panelRefView1.loadFromDb(sql);
+		}
+
 		public void updateToDb()
 		{
 			// Shows the result returned by the panel as text.

@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Xml;
 using CommonLib;
 using CommonWpfLib;
-using CommonLib.xmlkits;
 using CommonWpfLib.components;
 
 namespace WpfFormsLib.forms

@@ -7,7 +7,6 @@ using CommonWpfLib.utils;
 using WpfFormsLib.classes;
 using System.Windows;
 using System.IO;
-using CommonLib.mscorlibExt;
 
 namespace WpfFormsLib.forms
 {

@@ -4,19 +4,15 @@ using RennefenLib;
 using System.Xml;
 using System.Windows;
 using WpfFormsLib.forms;
-using CommonLib.delo;
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.refplugins;
 using WpfFormsLib.classes.nabivalka;
 using WpfFormsLib.templ;
 using System.Windows.Controls;
-using AbstractEngine;
 using WpfFormsLib.uc;
 using System.Windows.Media;
 using System;
-using WpfFormsLib.forms.manager;
-using BellaBex;
 
 namespace WpfFormsLib.forms {
 	public abstract class generic_nbo : FormProcGeneric {

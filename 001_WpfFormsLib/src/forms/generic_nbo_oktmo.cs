@@ -2,19 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using WpfFormsLib.buh;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.nabivalka;
 using System.Linq;
-using WpfFormsLib.actionclasses;
-using engine.classes;
 using CommonWpfLib.utils;
 using CommonWpfLib;
 using CommonLib;
-using CommonWpfLib.extra;
-using CommonWpfLib.dialogs;
 using WpfFormsLib;
-using WpfFormsLib.classes.nbo;
 namespace WpfFormsLib.forms {
 	/// <summary>
 	/// Form base that keeps one child section per municipal territory code chosen in the repeatable

@@ -1,5 +1,3 @@
-using CommonLib.control;
-using CommonWpfLib.controls;
 using CommonWpfLib.utils;
 using System;
 using System.Collections.Generic;

@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using Converter.imns;
-using Converter.imns.packs;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.nabivalka;
 using System.Windows;
-using WpfFormsLib.buh;
 using System.Windows.Controls;
 using CommonWpfLib;
-using CommonWpfLib.dialogs;
-using WpfFormsLib.actionclasses;
 namespace WpfFormsLib.forms {
 	/// <summary>
 	/// Form base that adds the reorganized company's block to the taxpayer section: it writes it,

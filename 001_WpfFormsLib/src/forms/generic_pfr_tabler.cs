@@ -5,8 +5,6 @@ using System.Xml;
 using WpfFormsLib.classes;
 using System.Collections.Generic;
 using CommonWpfLib.utils;
-using CommonWpfLib.controls;
-using CommonLib.utils;
 
 namespace WpfFormsLib.forms
 {

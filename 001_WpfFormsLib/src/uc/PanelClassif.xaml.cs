@@ -13,7 +13,6 @@ using CommonWpfLib;
 using WpfFormsLib.classes.refplugins;
 using CommonWpfLib.utils;
 using WpfFormsLib.classes.nabivalka.dirs;
-using CommonWpfLib.utils.selectcontrol;
 
 namespace WpfFormsLib.uc
 {

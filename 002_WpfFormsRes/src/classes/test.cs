@@ -2,10 +2,7 @@ using WpfFormsLib.classes;
 using System.Windows;
 using System.Windows.Controls;
 using CommonLib;
-using WpfFormsLib.engineLib;
 using WpfFormsLib;
-using WpfFormsLib.classes.other;
-using CommonLib.utils;
 using WpfFormsLib.forms;
 
 namespace WpfFormsRes.classes

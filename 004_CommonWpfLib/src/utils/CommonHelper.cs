@@ -76,7 +76,7 @@ namespace CommonWpfLib.utils
 			return (FontWeight)w;
 		}
 		
-		public static string getInlinesTextsOneString(TextBlock tb, string sep)
+		public static string getInlinesTextsOneString(this TextBlock tb, string sep)
 		{
 			List<string> list = getInlinesTexts(tb);
 			return String.Join(sep, list.ToArray());
@@ -650,7 +650,7 @@ namespace CommonWpfLib.utils
 		/// FrameworkElement nor FrameworkContentElement throws a NullReferenceException, as does a
 		/// null value.
 		/// </summary>
-		public static List<object> getParentalsChain(object ui, bool includeThis)
+		public static List<object> getParentalsChain(this object ui, bool includeThis)
 		{
 			FrameworkElement fe = ui as FrameworkElement;
 			FrameworkContentElement fce = ui as FrameworkContentElement;
@@ -713,7 +713,7 @@ namespace CommonWpfLib.utils
 		   }
 		}
 		
-		public static List<System.Windows.UIElement> getAllChild(System.Windows.UIElement paa, bool includeParent=false)
+		public static List<System.Windows.UIElement> getAllChild(this System.Windows.UIElement paa, bool includeParent=false)
 		{
 		   List<System.Windows.UIElement> list = new List<UIElement>();
 		   if(paa==null){return list;}
@@ -883,7 +883,7 @@ namespace CommonWpfLib.utils
 			return alignment;
 		}
 
-		public static BitmapSource CreateBitmapSourceFromBitmap(System.Drawing.Bitmap bitmap)
+		public static BitmapSource CreateBitmapSourceFromBitmap(this System.Drawing.Bitmap bitmap)
         {
             if (bitmap == null)
                 throw new ArgumentNullException("bitmap");
@@ -920,7 +920,7 @@ namespace CommonWpfLib.utils
 			return c1.CompareTo(c2);
 		}
 		
-		public static List<UIElement> getCellsSorted(List<UIElement> listOfCellsInRow)
+		public static List<UIElement> getCellsSorted(this List<UIElement> listOfCellsInRow)
 		{
 			// Sorts the given list in place by column and returns the same instance.
 			listOfCellsInRow.Sort(columnComparer);

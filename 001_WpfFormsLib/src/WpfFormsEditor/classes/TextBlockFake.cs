@@ -16,7 +16,6 @@ using System.IO;
 using System.Text;
 using WpfFormsEditor.classes;
 using WpfFormsEditor;
-using WpfMessager;
 
 namespace WpfFormsEditor.classes {
 	public class TextBlockFake: TextBlock, IFakeAttrib, ICheckAttrib {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Xml;
 using CommonLib.util;
-using WpfFormsLib.forms.generic_rosstat;
-using WpfFormsLib.forms.generic_rosstat.util;
 
 namespace WpfFormsLib.classes.editor {
     public class Matr {
@@ -934,7 +932,7 @@ namespace WpfFormsLib.classes.editor {
                 else if ( string.IsNullOrWhiteSpace( specReal ) ) return false;
                 else if ( specToSearch.Contains( "-" ) ) {
 
-                    bool res = RosstatFormsUtils.checkRange( specToSearch, specReal );
+                    bool res = WpfFormsLib.forms.generic_rosstat.checkRange( specToSearch, specReal );
                     return res;
                 } else {
                     string[] sarr;

@@ -259,7 +259,7 @@ namespace WpfFormsLib.classes.editor
             // [0][0], which is why counts are reduced by one. For example, a 2x3 m2 adds 2 cells
             // to row 0 and one row of 3.
             string s=ScalarValue;
-            if (m2.Dimension==Matr.Dimensions.Dim1Hor)
+            if (m2.Dimension==Dimensions.Dim1Hor)
             {
                 for (int i = 0; i < m2.CountCols-1; i++)
                 {

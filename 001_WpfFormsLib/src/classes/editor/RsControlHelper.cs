@@ -13,11 +13,6 @@ using WpfFormsLib.classes;
 using WpfFormsLib.classes.editor;
 using CommonLib.Compiler;
 using CommonLib;
-using CommonLib.Streams;
-using CommonLib.Files;
-using CommonLib.WPF;
-using CommonLib.WinForm;
-using CommonLib.WPF.Dlgs;
 
 namespace WpfFormsLib.classes.editor
 {

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using CommonLib;
 using WpfFormsLib.forms;
 using CommonWpfLib.utils;
-using CommonWpfLib.elements;
 
 namespace WpfFormsLib.classes.fake {
     /// <summary>

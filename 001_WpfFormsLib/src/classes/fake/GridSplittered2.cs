@@ -15,14 +15,12 @@ using CommonLib.util;
 using CommonWpfLib.xsl;
 using System.Windows.Input;
 using WpfFormsEditor.classes;
-using WpfFormsLib.tool;
 using WpfFormsLib.forms;
 using CommonWpfLib.components;
 using CommonWpfLib.utils;
 using CommonLib;
 using System.IO;
 using CommonWpfLib.rapid2;
-using CommonLib.utils;
 using WpfFormsLib.classes.fake;
 namespace WpfFormsLib.classes.fake
 {

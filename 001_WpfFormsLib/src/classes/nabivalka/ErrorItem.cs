@@ -49,14 +49,14 @@ namespace WpfFormsLib.classes.nabivalka
     /// <summary>
     /// The UI element goes into the chain first, so its ToString starts the message text in verb.
     /// </summary>
-    public static ErrorItem create(UIElement ui, object[] arr)
+    public static ErrorItem create(UIElement ui, params object[] arr)
     {
       ErrorItem ei = new ErrorItem(ui, 0);
       ei.addChain(new object[] {ui});
       ei.addChain(arr);
       return ei;
     }
-    public static ErrorItem createWarn(UIElement ui, object[] arr)
+    public static ErrorItem createWarn(UIElement ui, params object[] arr)
     {
       ErrorItem ei = ErrorItem.create(ui, arr);
       ei.setLevel(ErrorItem.LVL_WARN);
@@ -87,7 +87,7 @@ namespace WpfFormsLib.classes.nabivalka
     /// объединение массива в список
     /// </summary>
     /// <param name="arr"></param>
-    public void addChain(object[] arr)
+    public void addChain(params object[] arr)
     {
       foreach (object o in arr)
       {

@@ -13,7 +13,7 @@ namespace WpfFormsLib.classes.nabivalka
     /// </summary>
     public class GridSortErrors : GridSort
     {
-        public GridSortErrors(string[] s) : base(s)
+        public GridSortErrors(params string[] s) : base(s)
         {
         }
 

@@ -11,7 +11,6 @@ using WpfFormsLib;
 using System.Windows.Media;
 using WpfFormsLib.classes.nabivalka;
 using WpfFormsLib.classes.nabivalka.dirs;
-using WpfFormsLib.classes.nabivalka.atr1;
 using CommonLib.util;
 
 namespace WpfFormsRes.forms.fss

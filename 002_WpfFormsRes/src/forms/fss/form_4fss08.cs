@@ -8,11 +8,7 @@ using WpfFormsLib.classes.nabivalka;
 using WpfFormsLib.forms;
 using CommonLib.util;
 using System.Xml;
-using WpfFormsLib.classes.xml;
 using CommonLib.attrs;
-using CommonLib.securance;
-using WpfFormsLib.queries;
-using RennefenUchetLib;
 
 namespace WpfFormsRes.forms.fss {
 	/// <summary>

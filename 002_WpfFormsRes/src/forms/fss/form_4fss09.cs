@@ -5,11 +5,7 @@ using WpfFormsLib.forms;
 using CommonLib.util;
 using System.Xml;
 using System.Windows.Controls;
-using WpfFormsLib.classes.xml;
 using CommonLib.attrs;
-using CommonLib.securance;
-using WpfFormsLib.queries;
-using RennefenUchetLib;
 
 namespace WpfFormsRes.forms.fss {
 	[php_impl]

@@ -2,7 +2,6 @@ using CommonLib;
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.forms;
-using WpfFormsLib.controls.sravneniya;
 using System.Windows;
 using WpfFormsLib.classes.nabivalka;
 using System.Windows.Controls;

@@ -1,6 +1,5 @@
 using WpfFormsLib;
 using WpfFormsLib.classes;
-using WpfFormsLib.controls.sravneniya;
 using WpfFormsLib.forms;
 using System.Windows;
 using WpfFormsLib.classes.nabivalka;

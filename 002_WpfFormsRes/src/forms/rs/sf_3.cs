@@ -1,7 +1,6 @@
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.forms;
-using WpfFormsLib.controls.sravneniya;
 using WpfFormsLib.classes.nabivalka;
 using System.Windows;
 using CommonWpfLib.utils;

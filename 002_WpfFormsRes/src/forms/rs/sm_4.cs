@@ -3,7 +3,6 @@ using CommonLib;
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.forms;
-using WpfFormsLib.controls.sravneniya;
 using WpfFormsLib.classes.nabivalka;
 using System.Windows;
 using CommonWpfLib.utils;

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.nabivalka;
-using WpfFormsLib.controls.sravneniya;
 using WpfFormsLib.forms;
 
 namespace WpfFormsRes.forms.rs

@@ -1,7 +1,6 @@
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.forms;
-using WpfFormsLib.controls.sravneniya;
 using System.Windows;
 using WpfFormsLib.classes.nabivalka;
 using CommonWpfLib.utils;

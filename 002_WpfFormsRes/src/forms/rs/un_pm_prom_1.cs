@@ -1,10 +1,8 @@
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.forms;
-using WpfFormsLib.controls.sravneniya;
 using System.Windows;
 using WpfFormsLib.classes.nabivalka;
-using WpfFormsLib.controls.sravneniya.ntrmts;
 using CommonLib;
 using CommonWpfLib.utils;
 using System.Windows.Controls;

@@ -214,7 +214,7 @@ namespace CommonWpfLib.components.gridsort {
 		/// Заполняет первую строку
 		/// </summary>
 		/// <param name="sarr">значения</param>
-		public GridSort(string[] sarr) : this() {
+		public GridSort(params string[] sarr) : this() {
 			init(sarr);
 		}
 

@@ -12,7 +12,6 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using System.Xml;
-using com.rennefen.node;
 using CommonLib;
 using CommonLib.SQL;
 using CommonLib.util.check;
@@ -21,8 +20,6 @@ using CommonWpfLib.XSD;
 using CommonWpfLib.components;
 using CommonWpfLib.utils;
 using CommonWpfLib.utils.check;
-using RennefenRnd;
-using DbDictionaryLib;
 using WpfFormsLib.uc;
 
 namespace WpfFormsLib.classes.nabivalka.abn

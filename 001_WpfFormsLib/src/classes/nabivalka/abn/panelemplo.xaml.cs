@@ -4,21 +4,8 @@ using System;
 using System.Xml;
 using CommonWpfLib.utils;
 using CommonLib.util.check;
-using CommonLib.utils;
 using System.Windows.Media.Animation;
-using CommonLib.dal;
-using CommonLib.dal.attrib;
-using CommonWpfLib.dialogs;
-using CommonWpfLib.components.windows;
-using CommonWpfLib.utils.clipboard;
-using CommonLib.util.print.excel2007;
-using CommonLib.utils.excel;
-using CommonLib.objects;
 using CommonWpfLib.utils.check;
-using CommonLib.rows;
-using CommonWpfLib.components.autocompleting;
-using CommonWpfLib.components.file;
-using CommonLib.util.trans;
 
 
 namespace WpfFormsLib.classes.nabivalka.abn

@@ -3,11 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using CommonLib.util.check;
 using System.Xml;
-using CommonLib.dal.nabivalka;
-using CommonLib.rows;
 using CommonWpfLib.utils;
 using CommonWpfLib.utils.check;
-using CommonLib.rows.nabivalka;
 
 namespace WpfFormsLib.classes.nabivalka.abn
 {

@@ -1,4 +1,3 @@
-using CommonLib.parsing;
 using CommonWpfLib.components.gridsort;
 using CommonWpfLib.utils.check;
 using CommonWpfLib.utils.check.fns;

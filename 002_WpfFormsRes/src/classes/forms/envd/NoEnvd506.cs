@@ -7,7 +7,6 @@ using WpfFormsLib;
 using System.Xml;
 using CommonLib;
 using System.Windows;
-using WpfFormsLib.engineLib;
 using WpfFormsLib.classes.nabivalka;
 using WpfFormsLib.forms;
 using WpfFormsLib.uc;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Xml;
 using CommonLib.util;
 using CommonWpfLib.utils;
-using RennefenUchetLib;
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.nabivalka;

@@ -11,7 +11,6 @@ using WpfFormsLib.classes;
 using WpfFormsRes.compo;
 using System.IO;
 using CommonLib;
-using WpfFormsRes.compos.counters;
 using WpfFormsLib.classes.nabivalka;
 using WpfFormsEditor.classes;
 

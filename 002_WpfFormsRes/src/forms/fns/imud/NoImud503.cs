@@ -10,7 +10,6 @@ using System.Windows;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.nabivalka;
 using CommonWpfLib.utils;
-using WpfFormsRes.forms.fns.transport.r3;
 using CommonLib;
 
 namespace WpfFormsRes.forms.fns.imud

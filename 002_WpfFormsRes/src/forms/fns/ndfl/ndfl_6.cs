@@ -12,7 +12,6 @@ using WpfFormsLib;
 using WpfFormsLib.forms;
 
 using WpfFormsLib.classes;
-using CommonWPF;
 
 namespace WpfFormsRes.forms.fns.ndfl
 {

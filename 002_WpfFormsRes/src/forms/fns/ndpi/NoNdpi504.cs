@@ -1096,7 +1096,7 @@ namespace WpfFormsRes.forms.fns.ndpi
 
         }
 
-        public override List<nabivalka.ErrorItem> check()
+        public override List<WpfFormsLib.classes.nabivalka.ErrorItem> check()
         {
             var a = base.check();
 
@@ -1165,14 +1165,14 @@ namespace WpfFormsRes.forms.fns.ndpi
 
 
 
-        private void checkRazd4(List<nabivalka.ErrorItem> a, PanelMul p)
+        private void checkRazd4(List<WpfFormsLib.classes.nabivalka.ErrorItem> a, PanelMul p)
         {
             // Excluded sections are not validated.
             if (p.Excluded) return;
             checkZeroes1(a, p, "КодДПИ41", "kbk4", "03401");
         }
 
-        private void checkZeroes1(List<nabivalka.ErrorItem> a, PanelMul p, string dpiId, string kbkId, string kbkVal)
+        private void checkZeroes1(List<WpfFormsLib.classes.nabivalka.ErrorItem> a, PanelMul p, string dpiId, string kbkId, string kbkVal)
         {
             TextBox1 code110 = p.findTextBoxById(dpiId);
             TextBox1 kbkTb5 = p.findTextBoxById(kbkId);
@@ -1192,11 +1192,11 @@ namespace WpfFormsRes.forms.fns.ndpi
             }
         }
 
-        private void checkRazd2(List<nabivalka.ErrorItem> a, PanelMul p)
+        private void checkRazd2(List<WpfFormsLib.classes.nabivalka.ErrorItem> a, PanelMul p)
         {
         }
 
-        private void checkRazd5(List<nabivalka.ErrorItem> a, PanelMul p)
+        private void checkRazd5(List<WpfFormsLib.classes.nabivalka.ErrorItem> a, PanelMul p)
         {
             if (p.Excluded) return;
             PanelMul pp = p.findPanelByTagName("idRoot5");
@@ -1218,7 +1218,7 @@ namespace WpfFormsRes.forms.fns.ndpi
             }
         }
 
-        private void checkKbkMatchToRazdel(PanelMul p, Dictionary<string, string> listAllKbk, Dictionary<string, List<string>> mapAll, string r, List<nabivalka.ErrorItem> a)
+        private void checkKbkMatchToRazdel(PanelMul p, Dictionary<string, string> listAllKbk, Dictionary<string, List<string>> mapAll, string r, List<WpfFormsLib.classes.nabivalka.ErrorItem> a)
         {
             TextBox1 tbkbk = p.findTextBoxById(getNameKbk(r.ToString()));
             if (tbkbk.IsEmpty) return;
@@ -1353,7 +1353,7 @@ namespace WpfFormsRes.forms.fns.ndpi
 
         #region подозрительные вещи
 
-        private void checkRazdelsToHaveParents(List<nabivalka.ErrorItem> a)
+        private void checkRazdelsToHaveParents(List<WpfFormsLib.classes.nabivalka.ErrorItem> a)
         {
             List<StructKbkOktmo> pairsFromDoc = getKbkOktmoPairs();
 

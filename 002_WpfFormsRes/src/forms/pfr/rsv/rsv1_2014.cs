@@ -2,8 +2,6 @@ using WpfFormsLib.forms;
 using WpfFormsLib;
 using CommonLib.util;
 using System.Windows.Controls;
-using WpfFormsLib.forms.pfr;
-using WpfFormsLib.classes.xml;
 using WpfFormsLib.classes;
 
 
