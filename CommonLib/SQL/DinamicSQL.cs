@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.Data.SqlClient;
+using System.IO;
 
 namespace CommonLib.SQL
 {
@@ -30,9 +31,27 @@ namespace CommonLib.SQL
 			if (dbType == MyDBType.SqlServer)
 				con = new SqlConnection();
 			else
-				con = getCeFactory().CreateConnection();
+			{
+				DbProviderFactory f = getCeFactory();
+				createCeFileIfMissing(f);
+				con = f.CreateConnection();
+			}
 			con.ConnectionString = connStr;
 			return con;
+		}
+
+		/// <summary>
+		/// A new installation has no .sdf file yet: the provider's SqlCeEngine creates an empty one.
+		/// </summary>
+		private void createCeFileIfMissing(DbProviderFactory f)
+		{
+			var csb = new DbConnectionStringBuilder() { ConnectionString = connStr };
+			object file;
+			if (!csb.TryGetValue("Data Source", out file) || File.Exists((string)file))
+				return;
+			Type engine = f.GetType().Assembly.GetType("System.Data.SqlServerCe.SqlCeEngine", true);
+			using (var e = (IDisposable)Activator.CreateInstance(engine, connStr))
+				engine.GetMethod("CreateDatabase", Type.EmptyTypes).Invoke(e, null);
 		}
 
 		private static DbProviderFactory getCeFactory()

@@ -1,0 +1,255 @@
+using CommonLib;
+using CommonLib.SQL;
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using WpfFormsLib;
+using WpfFormsLib.classes;
+using WpfFormsLib.classes.nabivalka;
+using WpfFormsLib.classes.nabivalka.abn;
+using WpfFormsLib.classes.nabivalka.dirs;
+using WpfFormsLib.classes.procInfos;
+using WpfFormsLib.forms;
+
+namespace BellaBex
+{
+	/// <summary>
+	/// Главное окно: организация, формы отчетности, журнал, справочники.
+	/// </summary>
+	public partial class MainWindow : Window
+	{
+		/// <summary>
+		/// Version of the database structure that CU\uchet.sql creates.
+		/// </summary>
+		const int DB_VER = 1;
+		DinamicSQL sql;
+		RefHelper cat;
+
+		public MainWindow()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Settings, database, references, the form catalogue and the organisations, in the order
+		/// engineLib needs them.
+		/// </summary>
+		public void start()
+		{
+			try
+			{
+				engineLib.IsDevMode = engineLib.isComArgHasValue(engineLib.DEV);
+				engineLib.settHelper = new SettHelper2(engineLib.getFull_CU_path("settings.xml"));
+				engineLib.setIconAndBackground(this);
+				sql = engineLib.getSql();
+				updateDbIfOld();
+				engineLib.loadRefsFromDb(sql);
+				cat = new RefHelper(engineLib.getRef());
+				loadAbonents();
+				tbStatus.Text = "Форм в каталоге: " + cat.ProcCount;
+			}
+			catch (Exception ex)
+			{
+				engineLib.runEx(ex);
+			}
+		}
+
+		void updateDbIfOld()
+		{
+			int ver = -1;
+			try
+			{
+				var rows = sql.ExecuteQuery("select ver_value from [ver]");
+				if (rows.Count > 0) int.TryParse(rows[0]["VER_VALUE"] as string, out ver);
+			}
+			catch (DbException)
+			{
+				// a new database has no [ver] table yet
+			}
+			if (ver < DB_VER)
+				engineLib.updateDb(sql, engineLib.getFull_CU_path("uchet.sql"), DB_VER.ToString());
+		}
+
+		void loadAbonents()
+		{
+			engineLib.loadAbonentsToCombo(sql, cbAbonents, false);
+			foreach (Abonent a in cbAbonents.Items)
+				if (a.Id == engineLib.settHelper.LastAbnId) cbAbonents.SelectedItem = a;
+			if (cbAbonents.SelectedItem == null && cbAbonents.Items.Count > 0) cbAbonents.SelectedIndex = 0;
+		}
+
+		Abonent getAbn()
+		{
+			var a = cbAbonents.SelectedItem as Abonent;
+			if (a == null) engineLib.tell("Выберите или создайте организацию");
+			return a;
+		}
+
+		void cbAbonents_SelectionChanged(object sender, SelectionChangedEventArgs e)
+		{
+			var a = cbAbonents.SelectedItem as Abonent;
+			if (a != null) engineLib.settHelper.LastAbnId = a.Id.Value;
+		}
+
+		void btnEditAbn_Click(object sender, RoutedEventArgs e)
+		{
+			var a = getAbn();
+			if (a != null && WinOrganiz.editAbn(a, sql) != null) loadAbonents();
+		}
+
+		void btnNewAbn_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				var a = new Abonent() { Name = "Новая организация", Inn = "", xml = "" };
+				a.Id = a.addToDb(sql);
+				engineLib.settHelper.LastAbnId = a.Id.Value;
+				WinOrganiz.editAbn(a, sql);
+				loadAbonents();
+			}
+			catch (Exception ex)
+			{
+				engineLib.runEx(ex);
+			}
+		}
+
+		void btnForms_Click(object sender, RoutedEventArgs e)
+		{
+			if (getAbn() == null) return;
+			var w = new WinAllForms(loadList, loadDirs, engineLib.settHelper.LastDirIndex, startForm) { Owner = this };
+			w.ShowDialog();
+		}
+
+		void loadDirs(ComboBox cb, Func<DirGeneric, string> title)
+		{
+			foreach (var d in engineLib.listDirs.OrderBy(d => d.ZIndex))
+				cb.Items.Add(new ComboBoxItem() { Content = title(d), Tag = new DIR_KEEPER() { Dir = d, ProcInfoList = cat.getProcInfoListByDir(d) } });
+		}
+
+		/// <summary>
+		/// One FormInfo per active form of the chosen direction. On the first call the list's own
+		/// columns are bound and counted; the columns WinAllForms adds after them are removed on
+		/// each later call.
+		/// </summary>
+		void loadList(ListVewWpfExt lv, List<ProcInfo> pis, ref int col, Func<ProcInfo, bool> isGoodForm)
+		{
+			var gv = (GridView)lv.View;
+			if (col < 0)
+			{
+				col = gv.Columns.Count;
+				gv.Columns[0].DisplayMemberBinding = new Binding("ProcInfo.FormTitle");
+				gv.Columns[1].DisplayMemberBinding = new Binding("ProcInfo.Prikaz");
+				gv.Columns[2].DisplayMemberBinding = new Binding("ProcInfo.Prim");
+				lv.MouseDoubleClick += (s, e) =>
+				{
+					var f = lv.SelectedItem as FormInfo;
+					if (f != null) startForm(f.ProcInfo.getFormFilename());
+				};
+			}
+			while (gv.Columns.Count > col) gv.Columns.RemoveAt(col);
+			var list = new List<FormInfo>();
+			foreach (var pi in pis.Where(isGoodForm))
+			{
+				var fi = new FormInfo() { ProcInfo = pi };
+				fi.setMap(getFormRow(pi));
+				pi.setFormInfo(fi);
+				fi.reloadFormItems(getLifeSpan(pi));
+				list.Add(fi);
+			}
+			lv.ItemsSource = list;
+		}
+
+		/// <summary>
+		/// "start - end" as DirGeneric.getDateLifeSpan reads it; an open end is left empty.
+		/// </summary>
+		static string getLifeSpan(ProcInfo pi)
+		{
+			string start = pi.PeriodStart.Year == PeriodInfo.MIN_YEAR ? "" : PeriodInfo.getDateOfStartOfPeriod(pi.PeriodStart).ToShortDateString();
+			string end = pi.PeriodEnd.IsFarAway ? "" : PeriodInfo.getDateOfEndOfPeriod(pi.PeriodEnd.Period, pi.PeriodEnd.Year).ToShortDateString();
+			return start + " - " + end;
+		}
+
+		/// <summary>
+		/// The form's row as FormInfo reads it; the id is the catalogue entry's id attribute.
+		/// </summary>
+		static Dictionary<string, object> getFormRow(ProcInfo pi)
+		{
+			return new Dictionary<string, object>() {
+				{ "FORM_ID", int.Parse(pi.Node.ReadAttr("id")) },
+				{ "FORM_NAME", pi.FormTitle },
+				{ "FORM_DELETE_DATE", null } };
+		}
+
+		/// <summary>
+		/// Period, FormInfo with the organisation's corrections and history, the processor and
+		/// its panel in a window of its own.
+		/// </summary>
+		void startForm(string fname)
+		{
+			try
+			{
+				var abn = getAbn();
+				if (abn == null) return;
+				var pi = cat.getProcByFilename(fname.ToLower());
+				var map = getFormRow(pi);
+				bool hasPeriods = !pi.getCatsList().Contains(PerCat.none);
+				PeriodInfo per = null;
+				if (hasPeriods)
+				{
+					var fiList = new FormInfo() { ProcInfo = pi };
+					fiList.setMap(map);
+					pi.setFormInfo(fiList);
+					var cur = pi.PeriodStart.Year == PeriodInfo.MIN_YEAR ? new PeriodInfo(pi.getAvailablePeriods()[0], DateTime.Now.Year - 1) : pi.PeriodStart;
+					var wp = new WinSelectPeriod(abn, new List<ProcInfo>() { pi }, cur, pi.PeriodStart, pi.PeriodEnd, sql) { Owner = this };
+					if (wp.ShowDialog() != true) return;
+					per = wp.getPeriod();
+				}
+				int id = (int)map["FORM_ID"];
+				var corrs = sql.ExecuteQuery("select * from lastcorr").Where(m => (int)m["CORR_ABN_ID"] == abn.Id).ToList();
+				var hist = sql.ExecuteQuery("select * from [history] where fh_date_delete is null")
+					.Where(m => (int)m["FH_FORM_ID"] == id && (int)m["FH_ABN_ID"] == abn.Id).ToList();
+				var fi = new FormInfo(map, sql, corrs, hist, abn.Id, per, hasPeriods) { ProcInfo = pi };
+				pi.setFormInfo(fi);
+				fi.FilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "forms", pi.Dir.getSubFolderOfForms(), fname);
+				var proc = fi.createProcessor();
+				var pn = new PanelNabivalka(proc, abn, null);
+				var w = new Window() { Content = pn, Title = pi.FormTitle + (per == null ? "" : ", " + per.verboseAny()), WindowState = WindowState.Maximized };
+				engineLib.setIconAndBackground(w);
+				pn.OnCloseForm += w.Close;
+				w.Show();
+			}
+			catch (Exception ex)
+			{
+				engineLib.runEx(ex);
+			}
+		}
+
+		void btnJournal_Click(object sender, RoutedEventArgs e)
+		{
+			new Window() { Title = "Журнал", Content = new PanelJournal(sql), Owner = this, Width = 800, Height = 600 }.Show();
+		}
+
+		void btnRefs_Click(object sender, RoutedEventArgs e)
+		{
+			var w = new WinRefEditor(sql) { Owner = this };
+			if (w.ShowDialog() == true) w.updateToDb();
+		}
+
+		void btnAbout_Click(object sender, RoutedEventArgs e)
+		{
+			var w = new WinAbout() { Owner = this };
+			w.init(GetType().Assembly.GetName().Version.ToString());
+			w.ShowDialog();
+		}
+
+		void Window_Closed(object sender, EventArgs e)
+		{
+			if (engineLib.settHelper != null) engineLib.settHelper.save();
+		}
+	}
+}
