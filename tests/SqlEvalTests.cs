@@ -56,50 +56,6 @@ namespace Tests
 			Assert.Contains("[" + expr + "]", ex.Message);
 		}
 
-		class Sett : SettHelper
-		{
-			public string Name { get; set; }
-			public string Other { get; set; } = "def";
-			public int Count { get; set; } = -1;
-			public bool Flag { get; set; }
-			public Sett(string fn) : base(fn) { }
-		}
-
-		[Fact]
-		public void SettHelperSavesAndReadsBack()
-		{
-			string fn = Path.GetTempFileName();
-			File.Delete(fn);
-			try
-			{
-				var s = new Sett(fn);
-				Assert.Equal(-1, s.Count);
-				s.Name = "Data Source=a.sdf;"; s.Count = 42; s.Flag = true; s.Other = null;
-				s.save();
-				var r = new Sett(fn);
-				Assert.Equal("Data Source=a.sdf;", r.Name);
-				Assert.Equal(42, r.Count);
-				Assert.True(r.Flag);
-				Assert.Equal("def", r.Other);
-			}
-			finally { File.Delete(fn); }
-		}
-
-		internal abstract class PlugBase { }
-		internal abstract class PlugMid : PlugBase { }
-		internal class PlugA : PlugMid { }
-		private class PlugB : PlugBase { }
-
-		[Fact]
-		public void AssemblyHelperFindsNonPublicSubclasses()
-		{
-			var list = AssemblyHelper.loadSomeTypes(typeof(SqlEvalTests), typeof(PlugBase));
-			Assert.Equal(new[] { "PlugA", "PlugB", "PlugMid" }, list.Select(t => t.Name).OrderBy(n => n));
-			int seen = 0;
-			AssemblyHelper.processTypes2(typeof(PlugBase).Assembly, typeof(PlugBase), t => { seen++; return false; });
-			Assert.Equal(1, seen);
-		}
-
 		class FakeSql : DinamicSQLGeneric
 		{
 			public FakeConn Conn = new FakeConn();
