@@ -1,0 +1,8 @@
+CREATE TABLE [abonent] ([abn_id] int IDENTITY(1,1) PRIMARY KEY, [abn_name] nvarchar(1000) NULL, [abn_inn] nvarchar(12) NULL, [abn_dir] nvarchar(50) NULL, [abn_deleted] datetime NULL, [abn_suspended] datetime NULL, [abn_ext] ntext NULL)
+CREATE TABLE [filestore] ([fs_id] int IDENTITY(1,1) PRIMARY KEY, [fs_body] image NULL, [fs_size] int NULL)
+CREATE TABLE [history] ([fh_id] int IDENTITY(1,1) PRIMARY KEY, [fh_form_id] int NOT NULL, [fh_usr_id] int NULL, [fh_abn_id] int NOT NULL, [fh_form_code] int NOT NULL, [fh_period] nvarchar(50) NULL, [fh_date] datetime NOT NULL, [fh_date_delete] datetime NULL, [fh_corr] int NOT NULL)
+CREATE TABLE [lastcorr] ([corr_id] int IDENTITY(1,1) PRIMARY KEY, [corr_form_id] int NOT NULL, [corr_abn_id] int NOT NULL, [corr_usr_id] int NULL, [corr_period] nvarchar(50) NULL, [corr_value] int NOT NULL)
+CREATE TABLE [log] ([log_id] int IDENTITY(1,1) PRIMARY KEY, [log_abn_id] int NULL, [log_form_id] int NULL, [log_user_id] int NULL, [log_action] nvarchar(4000) NULL, [log_date] datetime NULL, [log_ext] ntext NULL)
+CREATE TABLE [ref] ([ref_id] int IDENTITY(1,1) PRIMARY KEY, [ref_type] nvarchar(100) NOT NULL, [ref_key] nvarchar(100) NOT NULL, [ref_val] nvarchar(4000) NULL)
+CREATE TABLE [ver] ([ver_value] nvarchar(50) NULL)
+insert into [ver] (ver_value) values ('0')
