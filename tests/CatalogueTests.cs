@@ -41,6 +41,7 @@ public class CatalogueTests
 		doc.Load(cu("ref.xml"));
 		var seen = new List<string>();
 		var files = new List<string>();
+		var ids = new List<int>();
 		foreach (XmlNode d in doc.DocumentElement.ChildNodes)
 		{
 			Assert.Contains(d.Name, dirs);
@@ -65,10 +66,12 @@ public class CatalogueTests
 				if (per != null) Assert.Contains(per.Value, new[] { "all_quarts", "all_months", "all_weeks", "all_yearhalf", "year" });
 				seen.Add(proc);
 				files.Add(n.Attributes["filename"].Value.ToLower());
+				ids.Add(int.Parse(n.Attributes["id"].Value));
 			}
 		}
 		Assert.Equal(forms.Select(f => f.Name).OrderBy(s => s), seen.OrderBy(s => s));
 		Assert.Equal(files.Count, files.Distinct().Count());
+		Assert.Equal(ids.Count, ids.Distinct().Count());
 		Assert.Equal(doc.SelectNodes("ref/DirRS/*").Count.ToString(), doc.SelectSingleNode("ref/DirRS/@count").Value);
 	}
 
