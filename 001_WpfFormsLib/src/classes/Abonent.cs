@@ -68,15 +68,15 @@ namespace WpfFormsLib.classes
 
             Taxcode1 = getRootValue(doc, "taxcode1");
             Taxcode2 = getRootValue(doc, "taxcode2");
-            Taxcode1Name = getRootValue(doc, "taxcode1name");
-            Taxcode2Name = getRootValue(doc, "taxcode2name");
+            Taxcode1Name = getRootValue(doc, "taxcode1Name");
+            Taxcode2Name = getRootValue(doc, "taxcode2Name");
             PfrCodeTO = getRootValue(doc, "pfrcode");
             PfrRegNom = getRootValue(doc, "pfrRegNom");
             isUP = getRootValueBool(doc, "up");
             IsSameTaxcode = getRootValueBool(doc, "sameTaxcode");
-            FssRegNom = getRootValue(doc, "fss_regnom");
-            Okpo = getRootValue(doc, "rs_okpo");
-            PredstNaimDoc = getRootValue(doc, "doc_podtver");
+            FssRegNom = getRootValue(doc, "fssRegNom");
+            Okpo = getRootValue(doc, "okpo");
+            PredstNaimDoc = getRootValue(doc, "predstNaimDoc");
 
             listEmplo = initViaXmlEmplo(doc, "emplo2");
             listObosob = initViaXmlEmplo(doc, "obosob2");

@@ -248,6 +248,7 @@ namespace WpfFormsRes.forms.fss {
             reqTableCommon(ee, "tabl7");
             reqTableCommon(ee, "p1113");
             reqTable3(ee);
+            checkSpecControls(ee);
             //exceptional cases
             var cadr = getCadrFromForm();
 			int in1 = cadr.Length;

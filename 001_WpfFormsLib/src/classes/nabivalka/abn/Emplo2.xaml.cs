@@ -15,7 +15,7 @@ namespace WpfFormsLib.classes.nabivalka.abn
     public Emplo2()
     {
       InitializeComponent();
-      
+      grid1.OnAddRow += grid1_OnAddRow;
     }
 
     public GridSortEmplo getGrid()

@@ -76,6 +76,9 @@ namespace WpfFormsLib.classes.nabivalka.abn
             panRestr = new PanelCreateRestrict();
             obosob2.OnAddRow += obosob2_OnAddRow;
             emplo2.OnAddRow += emplo2_OnAddRow;
+            // One tab per classifier Abonent reads; the header is the tag written under <classif>.
+            foreach (string s in new string[] { "ОКВЭД", "ОКФС", "ОКОПФ", "ОКТМО" })
+                tabClassifPages.Items.Add(new TabItem { Header = s, Content = new PanelClassif { Title = s } });
         }
 
         /// <summary>

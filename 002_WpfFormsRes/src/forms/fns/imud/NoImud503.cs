@@ -638,6 +638,7 @@ namespace WpfFormsRes.forms.fns.imud
       base.calc1();
       calcRaz2();
       calcRaz3();
+      calcRazd1();
 
     }
     #endregion

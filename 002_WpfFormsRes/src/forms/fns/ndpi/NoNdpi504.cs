@@ -476,6 +476,7 @@ namespace WpfFormsRes.forms.fns.ndpi
             base.calc1();
 
             calcRazdel7();
+            calcRazdel1();
 
         }
 

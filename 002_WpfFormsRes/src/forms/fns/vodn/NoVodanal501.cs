@@ -3,7 +3,7 @@ using WpfFormsLib.forms;
 namespace WpfFormsRes.forms.fns.vodn
 {
   /// <summary>
-  /// Only the form version and the file prefix differ from generic_nbo.
+  /// Only the form version, the file prefix and the main node differ from generic_nbo.
   /// </summary>
   public class NoVodanal501 : generic_nbo
   {
@@ -15,6 +15,11 @@ namespace WpfFormsRes.forms.fns.vodn
     protected override string getFilePrefix()
     {
       return "NO_VODANAL";
+    }
+
+    protected override string getMainNodeName()
+    {
+      return "ВодНал";
     }
   }
 }
