@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -15,18 +16,34 @@ namespace Tests
 	/// </summary>
 	public class PartsTests
 	{
-		[Fact]
-		public void EngineTypeScanFindsEveryFormOfTheFormAssemblies()
+		/// <summary>
+		/// The engine's file pattern and scan (engineLib.loadProcessorsTypes), run in a domain of its
+		/// own: under Mono the scan leaves the WPF-bound form classes unloadable for the reflection
+		/// of later tests.
+		/// </summary>
+		static void scanFormAssemblies()
 		{
-			// the same file pattern and scan that engineLib.loadProcessorsTypes uses
 			var found = new List<string>();
-			string dir = System.AppDomain.CurrentDomain.BaseDirectory;
-			foreach (var file in Directory.GetFiles(dir, "RennefenUchetRes*.dll"))
+			foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "RennefenUchetRes*.dll"))
 				AssemblyHelper.processTypes2(Assembly.LoadFrom(file), typeof(FormProcGeneric), t =>
 				{
 					if (!t.IsAbstract) found.Add(t.Name);
 					return true;
 				});
+			AppDomain.CurrentDomain.SetData("found", found.ToArray());
+		}
+
+		[Fact]
+		public void EngineTypeScanFindsEveryFormOfTheFormAssemblies()
+		{
+			var domain = AppDomain.CreateDomain("scan", null, AppDomain.CurrentDomain.SetupInformation);
+			string[] found;
+			try
+			{
+				domain.DoCallBack(scanFormAssemblies);
+				found = (string[])domain.GetData("found");
+			}
+			finally { AppDomain.Unload(domain); }
 			var expected = new[] {
 				"a1t_pr_1", "ea_gms_1", "in_p2kr_1", "q_zp_kultura", "q_zp_obrazovanie", "q_zp_zdrav", "sf_3", "sm_4",
 				"stk_un_p1_1", "un_p2_1", "un_p4_2", "un_p4_4", "un_pm_prom_1",
