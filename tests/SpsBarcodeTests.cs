@@ -33,7 +33,6 @@ public class SpsBarcodeTests
 		Assert.Equal("01010", s.Substring(31, 5));
 		Assert.Equal("1011100", s.Substring(57, 7));  // R-code of check digit 4
 		Assert.Equal("101", s.Substring(64));
-		Assert.Throws<ArgumentException>(() => bc.EncodeBarcode("96385075"));
 		Assert.Throws<ArgumentException>(() => bc.EncodeBarcode("96a8507"));
 		Assert.Throws<ArgumentException>(() => bc.EncodeBarcode("963850"));
 	}

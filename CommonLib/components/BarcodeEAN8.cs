@@ -22,7 +22,7 @@ namespace CommonLib.components
 
 		/// <summary>
 		/// Module pattern of the code, one character per module: '1' black, '0' white.
-		/// 7 digits get their check digit appended; 8 digits must end with the right one.
+		/// 7 digits get their check digit appended; 8 digits (a page code with its own last digit) are drawn as given.
 		/// </summary>
 		public string EncodeBarcode(string code)
 		{
@@ -73,11 +73,8 @@ namespace CommonLib.components
 			string s = (code ?? "").Trim();
 			if ((s.Length != 7 && s.Length != 8) || s.Any(ch => ch < '0' || ch > '9'))
 				throw new ArgumentException("Код EAN-8 должен состоять из 7 или 8 цифр: \"" + code + "\"");
-			char check = checkDigit(s);
 			if (s.Length == 7)
-				return s + check;
-			if (s[7] != check)
-				throw new ArgumentException("Неверная контрольная цифра кода EAN-8 \"" + code + "\", должна быть " + check);
+				return s + checkDigit(s);
 			return s;
 		}
 	}
