@@ -24,7 +24,7 @@ namespace RennefenLib.util
 
 		/// <summary>
 		/// Writes the missing barcode pictures and returns their full paths (List&lt;string&gt;),
-		/// empty when the page asks for none. An 8-digit name with a wrong check digit throws.
+		/// empty when the page asks for none.
 		/// </summary>
 		public object generate()
 		{

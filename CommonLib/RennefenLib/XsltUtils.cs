@@ -6,6 +6,7 @@ namespace RennefenLib.util
 {
 	/// <summary>
 	/// XSLT over byte arrays, used to turn an exported report XML into its printable HTML.
+	/// transformCompiled is a stand-in for the compiled-Saxon engine (see there).
 	/// </summary>
 	public static class XsltUtils
 	{
