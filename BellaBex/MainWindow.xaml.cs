@@ -45,6 +45,7 @@ namespace BellaBex
 			{
 				engineLib.IsDevMode = engineLib.isComArgHasValue(engineLib.DEV);
 				engineLib.settHelper = new SettHelper2(engineLib.getFull_CU_path("settings.xml"));
+				engineLib.settHelper.load();
 				engineLib.setIconAndBackground(this);
 				sql = engineLib.getSql();
 				updateDbIfOld();
@@ -148,7 +149,10 @@ namespace BellaBex
 				lv.MouseDoubleClick += (s, e) =>
 				{
 					var f = lv.SelectedItem as FormInfo;
-					if (f != null) startForm(f.ProcInfo.getFormFilename());
+					if (f == null) return;
+					// closes the modal list before the form opens, as its own "Открыть" does
+					Window.GetWindow(lv).DialogResult = true;
+					startForm(f.ProcInfo.getFormFilename());
 				};
 			}
 			while (gv.Columns.Count > col) gv.Columns.RemoveAt(col);
@@ -197,22 +201,17 @@ namespace BellaBex
 				if (abn == null) return;
 				var pi = cat.getProcByFilename(fname.ToLower());
 				var map = getFormRow(pi);
-				bool hasPeriods = !pi.getCatsList().Contains(PerCat.none);
-				PeriodInfo per = null;
-				if (hasPeriods)
-				{
-					var fiList = new FormInfo() { ProcInfo = pi };
-					fiList.setMap(map);
-					pi.setFormInfo(fiList);
-					var cur = pi.PeriodStart.Year == PeriodInfo.MIN_YEAR ? new PeriodInfo(pi.getAvailablePeriods()[0], DateTime.Now.Year - 1) : pi.PeriodStart;
-					var wp = new WinSelectPeriod(abn, new List<ProcInfo>() { pi }, cur, pi.PeriodStart, pi.PeriodEnd, sql) { Owner = this };
-					if (wp.ShowDialog() != true) return;
-					per = wp.getPeriod();
-				}
 				int id = (int)map["FORM_ID"];
 				var corrs = sql.ExecuteQuery("select * from lastcorr").Where(m => (int)m["CORR_ABN_ID"] == abn.Id).ToList();
 				var hist = sql.ExecuteQuery("select * from [history] where fh_date_delete is null")
 					.Where(m => (int)m["FH_FORM_ID"] == id && (int)m["FH_ABN_ID"] == abn.Id).ToList();
+				bool hasPeriods = !pi.getCatsList().Contains(PerCat.none);
+				PeriodInfo per = null;
+				if (hasPeriods)
+				{
+					per = askPeriod(pi, abn, map, hist.Select(m => m["FH_PERIOD"] as string).Where(s => s != null).Distinct());
+					if (per == null) return;
+				}
 				var fi = new FormInfo(map, sql, corrs, hist, abn.Id, per, hasPeriods) { ProcInfo = pi };
 				pi.setFormInfo(fi);
 				fi.FilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "forms", pi.Dir.getSubFolderOfForms(), fname);
@@ -227,6 +226,39 @@ namespace BellaBex
 			{
 				engineLib.runEx(ex);
 			}
+		}
+
+		/// <summary>
+		/// A period already saved for the organisation (its report is then loaded), or a new one
+		/// through WinSelectPeriod, which refuses saved periods; null when cancelled.
+		/// </summary>
+		PeriodInfo askPeriod(ProcInfo pi, Abonent abn, Dictionary<string, object> map, IEnumerable<string> saved)
+		{
+			var lb = new ListBox();
+			lb.Items.Add("Новый период...");
+			foreach (string s in saved)
+			{
+				string[] a = s.Split('-');
+				var p = new PeriodInfo(PeriodItem.parse(a[0]), int.Parse(a[1]));
+				lb.Items.Add(new ListBoxItem() { Content = p.verboseAny(), Tag = p });
+			}
+			if (lb.Items.Count > 1)
+			{
+				lb.SelectedIndex = 0;
+				var w = new WinAskPredst() { Title = "Период отчета", Owner = this };
+				lb.MouseDoubleClick += (s, e) => w.pressOK();
+				w.initWithScroll(lb);
+				if (w.ShowDialog() != true) return null;
+				var item = lb.SelectedItem as ListBoxItem;
+				if (item != null) return (PeriodInfo)item.Tag;
+			}
+			// WinSelectPeriod reads the form id from the form's FormInfo
+			var fiList = new FormInfo() { ProcInfo = pi };
+			fiList.setMap(map);
+			pi.setFormInfo(fiList);
+			var cur = pi.PeriodStart.Year == PeriodInfo.MIN_YEAR ? new PeriodInfo(pi.getAvailablePeriods()[0], DateTime.Now.Year - 1) : pi.PeriodStart;
+			var wp = new WinSelectPeriod(abn, new List<ProcInfo>() { pi }, cur, pi.PeriodStart, pi.PeriodEnd, sql) { Owner = this };
+			return wp.ShowDialog() == true ? wp.getPeriod() : null;
 		}
 
 		void btnJournal_Click(object sender, RoutedEventArgs e)

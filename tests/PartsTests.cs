@@ -69,20 +69,23 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SettingsAreWrittenAndReadBackExceptTheFixedDefaults()
+		public void SettingsAreWrittenAndReadBackOverTheDefaults()
 		{
 			string fn = Path.GetTempFileName();
 			File.Delete(fn);
 			try
 			{
 				var s = new SettHelper2(fn);
+				s.load();
+				Assert.Equal(-1, s.PerIndex);
 				s.LastAbnId = 7; s.pathFns = @"c:\fns"; s.IsShowTips = true; s.ConnStr = "Data Source=other";
 				s.save();
 				var r = new SettHelper2(fn);
+				r.load();
 				Assert.Equal(7, r.LastAbnId);
 				Assert.Equal(@"c:\fns", r.pathFns);
 				Assert.True(r.IsShowTips);
-				Assert.Equal("Data Source=uchet.sdf;Max Database Size=400;", r.ConnStr);
+				Assert.Equal("Data Source=other", r.ConnStr);
 			}
 			finally { File.Delete(fn); }
 		}

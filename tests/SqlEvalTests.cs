@@ -21,7 +21,7 @@ namespace Tests
 		[InlineData("8/4/2", 1.0)]
 		[InlineData("5-(-3)", 8.0)]
 		[InlineData("-2*-3+ +1", 7.0)]
-		[InlineData(" 1.5 + .25 ", 1.75)]
+		[InlineData(" 1.5 + ,25 ", 1.75)]
 		public void JEvalArithmetic(string expr, double expected)
 		{
 			Assert.Equal(expected, (double)JEval.Eval(expr), 10);

@@ -5,7 +5,7 @@ namespace CommonLib.Compiler
 {
 	/// <summary>
 	/// Вычисление выражений формул и контрольных соотношений.
-	/// Числа (точка как разделитель дробной части) считаются как double, логические значения - bool.
+	/// Числа (с точкой или запятой как разделителем дробной части: так их вводят в полях) считаются как double, логические значения - bool.
 	/// Приоритет от низшего: || ; &amp;&amp; ; = == != &lt;&gt; ; &lt; &lt;= &gt; &gt;= ; + - ; * / ; унарные - + ! ; скобки.
 	/// Пример: "5+(-3)*2" дает -1.0, "2015 == 2015 || false" дает true.
 	/// </summary>
@@ -163,19 +163,19 @@ namespace CommonLib.Compiler
 				int start = pos;
 				while (pos < text.Length && char.IsDigit(text[pos]))
 					pos++;
-				if (pos < text.Length && text[pos] == '.')
+				if (pos < text.Length && (text[pos] == '.' || text[pos] == ','))
 				{
 					pos++;
 					while (pos < text.Length && char.IsDigit(text[pos]))
 						pos++;
 				}
 				string num = text.Substring(start, pos - start);
-				if (num == "" || num == ".")
+				if (num == "" || num == "." || num == ",")
 				{
 					pos = start;
 					throw error("ожидалось число, логическое значение или скобка");
 				}
-				return double.Parse(num, NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture);
+				return double.Parse(num.Replace(',', '.'), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture);
 			}
 
 			private bool takeWord(string w)

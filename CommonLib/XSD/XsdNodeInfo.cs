@@ -181,7 +181,8 @@ namespace CommonLib.XSD
 
 		static string checkBaseType(string value, string baseType)
 		{
-			// Десятичный разделитель допускаем и запятой: при выгрузке она заменяется точкой.
+			// Десятичный разделитель допускаем и запятой: так вводят числа, и ячейки Росстата
+			// приводят её к точке (RowRosstat).
 			if (baseType == "integer" && !Regex.IsMatch(value.Trim(), @"^[+-]?[0-9]+$"))
 				return "Значение должно быть целым числом";
 			if (baseType == "decimal" && !Regex.IsMatch(value.Trim(), @"^[+-]?([0-9]+([.,][0-9]*)?|[.,][0-9]+)$"))

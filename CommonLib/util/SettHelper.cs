@@ -8,7 +8,7 @@ namespace CommonLib.util
 {
 	/// <summary>
 	/// Настройки в XML-файле: открытые свойства наследника (строки, числа, bool) хранятся элементами
-	/// с именами свойств внутри корня &lt;settings&gt;. Файл читается в конструкторе, записывается save().
+	/// с именами свойств внутри корня &lt;settings&gt;. Файл читается load(), записывается save().
 	/// Пример файла: &lt;settings&gt;&lt;ConnStr&gt;Data Source=uchet.sdf&lt;/ConnStr&gt;&lt;PerIndex&gt;3&lt;/PerIndex&gt;&lt;/settings&gt;
 	/// </summary>
 	public class SettHelper
@@ -17,18 +17,21 @@ namespace CommonLib.util
 		private readonly string fileName;
 
 		/// <summary>
-		/// Читает значения из fileName, если файл есть; свойства, которых нет в файле, не трогаются.
-		/// Конструктор наследника выполняется после чтения, поэтому то, что он присваивает, заменяет прочитанное.
+		/// Только запоминает файл: конструктор наследника задает значения по умолчанию, а load()
+		/// затем заменяет их сохраненными.
 		/// </summary>
 		public SettHelper(string fileName)
 		{
 			this.fileName = fileName;
-			if (File.Exists(fileName))
-				load();
 		}
 
-		private void load()
+		/// <summary>
+		/// Читает значения из файла, если он есть; свойства, которых нет в файле, не трогаются.
+		/// </summary>
+		public void load()
 		{
+			if (!File.Exists(fileName))
+				return;
 			XmlDocument doc = new XmlDocument();
 			doc.Load(fileName);
 			foreach (PropertyInfo pi in getProps())

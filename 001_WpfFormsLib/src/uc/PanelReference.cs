@@ -11,7 +11,7 @@ namespace WpfFormsLib.uc
 	public class PanelReference : UserControl
 	{
 		/// <summary>
-		/// Separator between the code and the value of a reference line.
+		/// Characters trimmed, with spaces, from the code and the value of a reference line.
 		/// </summary>
 		public static string toTrim = "-";
 
@@ -62,11 +62,11 @@ namespace WpfFormsLib.uc
 		}
 
 		/// <summary>
-		/// Non-empty lines of a reference text.
+		/// Non-empty lines of a reference text; null for no text.
 		/// </summary>
 		public static string[] getLinesFromOneStringRef(string refText)
 		{
-			if (refText == null) return new string[0];
+			if (refText == null) return null;
 			var res = new List<string>();
 			foreach (var s in refText.Split("\r\n".ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
 				if (!string.IsNullOrWhiteSpace(s)) res.Add(s.Trim());
@@ -74,19 +74,20 @@ namespace WpfFormsLib.uc
 		}
 
 		/// <summary>
-		/// Splits "код-значение" at the first separator. Without a separator the whole line is the
-		/// code, the value is empty and false is returned.
+		/// Splits "код-значение" or "код – значение" at the first hyphen or en dash. Without one the
+		/// whole line is the code, the value is empty and false is returned.
 		/// </summary>
 		public static bool getValuesOfOneRefString(string line, out string key, out string value)
 		{
-			int i = line.IndexOf(toTrim, StringComparison.Ordinal);
+			int i = line.IndexOfAny(new char[] { '-', '–' });
 			if (i < 0)
 			{
 				key = line.Trim(); value = "";
 				return false;
 			}
-			key = line.Substring(0, i).Trim();
-			value = line.Substring(i + toTrim.Length).Trim();
+			char[] trim = (" " + toTrim).ToCharArray();
+			key = line.Substring(0, i).Trim(trim);
+			value = line.Substring(i + 1).Trim(trim);
 			return true;
 		}
 

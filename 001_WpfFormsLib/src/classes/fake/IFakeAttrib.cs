@@ -1,13 +1,11 @@
 namespace WpfFormsLib.classes.fake
 {
 	/// <summary>
-	/// A template node that becomes a field or a text block; its properties are written as the
-	/// node's attributes.
+	/// A template node that becomes a field or a text block; its properties (IsInnerText,
+	/// StyleName... of ICheckAttrib) are written as the node's attributes.
 	/// </summary>
-	public interface IFakeAttrib : IFake
+	public interface IFakeAttrib : IFake, ICheckAttrib
 	{
-		bool IsInnerText { get; set; }
-		string StyleName { get; set; }
 	}
 
 	/// <summary>
