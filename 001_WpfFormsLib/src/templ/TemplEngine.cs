@@ -3,7 +3,7 @@ using System.Windows;
 namespace WpfFormsLib.templ
 {
 	/// <summary>
-	/// Element that holds a template part of a form; FormProcGeneric.getTemplateById finds it among
+	/// Type of the template part of a form that FormProcGeneric.getTemplateById looks for among
 	/// the parents of a panel.
 	/// </summary>
 	public class TemplEngine : FrameworkElement
