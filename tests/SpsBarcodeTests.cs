@@ -92,7 +92,6 @@ public class SpsBarcodeTests
 
 	class Recent : RecentManagerGeneric
 	{
-		public Recent(string f) : base(f) { }
 		public string[] Paths => list.Select(r => r.path).ToArray();
 		public string First => list[0].pathPure;
 	}
@@ -100,8 +99,9 @@ public class SpsBarcodeTests
 	[Fact]
 	public void RecentListOrderDuplicatesCapAndPersistence()
 	{
-		string f = Path.Combine(tmpDir(), "recent.txt");
-		var r = new Recent(f);
+		string f = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "recent.txt");
+		File.Delete(f);
+		var r = new Recent();
 		for (int i = 0; i < 12; i++)
 			r.addAndSave(Path.Combine("c:", "f" + i + ".xml"));
 		r.addAndSave(Path.Combine("C:", "F5.XML"));
@@ -110,7 +110,8 @@ public class SpsBarcodeTests
 		Assert.Equal("F5.XML", r.First);
 		Assert.Equal(new[] { "f11", "f10", "f9" }, r.Paths.Skip(1).Take(3).Select(Path.GetFileNameWithoutExtension));
 		Assert.DoesNotContain(r.Paths, p => p.EndsWith("f5.xml"));
-		Assert.Equal(r.Paths, new Recent(f).Paths);
+		Assert.Equal(r.Paths, new Recent().Paths);
+		File.Delete(f);
 	}
 
 	[Fact]

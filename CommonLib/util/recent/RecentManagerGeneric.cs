@@ -19,20 +19,12 @@ namespace CommonLib.util.recent
 		private string file;
 
 		/// <summary>
-		/// The list of the program: recent.txt in the program folder.
+		/// Reads the list of the program from recent.txt in the program folder; a missing file
+		/// gives an empty list, lines that are not "time&lt;TAB&gt;path" are skipped.
 		/// </summary>
 		public RecentManagerGeneric()
-			: this(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "recent.txt"))
 		{
-		}
-
-		/// <summary>
-		/// Reads the list from file; a missing file gives an empty list, lines that are not
-		/// "time&lt;TAB&gt;path" are skipped.
-		/// </summary>
-		protected RecentManagerGeneric(string file)
-		{
-			this.file = file;
+			file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "recent.txt");
 			if (!File.Exists(file))
 				return;
 			foreach (string line in File.ReadAllLines(file))

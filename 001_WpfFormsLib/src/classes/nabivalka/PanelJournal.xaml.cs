@@ -1,6 +1,7 @@
 namespace WpfFormsLib.classes.nabivalka
 {
     using CommonLib.SQL;
+    using System;
     using CommonWpfLib.components;
     using System.Collections.Generic;
     using System.Windows.Controls;
@@ -27,9 +28,9 @@ namespace WpfFormsLib.classes.nabivalka
             ListVewWpf wpf = new ListVewWpf(header, null);
             foreach (Dictionary<string, object> dictionary in this.sql.ExecuteQuery("select * from [log] left outer join abonent on abn_ID = log_abn_id"))
             {
-                // ABN_NAME can be DBNull for unmatched entries. DBNull.ToString() yields an empty
-                // string, so the row still shows.
-                header = new string[] { dictionary["ABN_NAME"].ToString(), dictionary["LOG_DATE"].ToString(), dictionary["LOG_ACTION"].ToString() };
+                // ABN_NAME is null for unmatched entries. Convert.ToString gives an empty string
+                // for it, so the row still shows.
+                header = new string[] { Convert.ToString(dictionary["ABN_NAME"]), dictionary["LOG_DATE"].ToString(), dictionary["LOG_ACTION"].ToString() };
                 ListViewItem item = new ListViewItem {
                     Content = header
                 };
