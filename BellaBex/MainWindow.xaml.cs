@@ -8,6 +8,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using System.Xml;
 using WpfFormsLib;
 using WpfFormsLib.classes;
 using WpfFormsLib.classes.nabivalka;
@@ -29,6 +30,10 @@ namespace BellaBex
 		const int DB_VER = 1;
 		DinamicSQL sql;
 		RefHelper cat;
+		/// <summary>
+		/// What the form list does with the chosen form: startForm or importForm.
+		/// </summary>
+		Action<string> formChosen;
 
 		public MainWindow()
 		{
@@ -121,8 +126,19 @@ namespace BellaBex
 
 		void btnForms_Click(object sender, RoutedEventArgs e)
 		{
+			showForms(startForm);
+		}
+
+		void btnImport_Click(object sender, RoutedEventArgs e)
+		{
+			showForms(importForm);
+		}
+
+		void showForms(Action<string> chosen)
+		{
 			if (getAbn() == null) return;
-			var w = new WinAllForms(loadList, loadDirs, engineLib.settHelper.LastDirIndex, startForm) { Owner = this };
+			formChosen = chosen;
+			var w = new WinAllForms(loadList, loadDirs, engineLib.settHelper.LastDirIndex, chosen) { Owner = this };
 			w.ShowDialog();
 		}
 
@@ -152,7 +168,7 @@ namespace BellaBex
 					if (f == null) return;
 					// closes the modal list before the form opens, as its own "Открыть" does
 					Window.GetWindow(lv).DialogResult = true;
-					startForm(f.ProcInfo.getFormFilename());
+					formChosen(f.ProcInfo.getFormFilename());
 				};
 			}
 			while (gv.Columns.Count > col) gv.Columns.RemoveAt(col);
@@ -189,11 +205,22 @@ namespace BellaBex
 				{ "FORM_DELETE_DATE", null } };
 		}
 
-		/// <summary>
-		/// Period, FormInfo with the organisation's corrections and history, the processor and
-		/// its panel in a window of its own.
-		/// </summary>
 		void startForm(string fname)
+		{
+			startForm(fname, false);
+		}
+
+		void importForm(string fname)
+		{
+			startForm(fname, true);
+		}
+
+		/// <summary>
+		/// Period, FormInfo with the organisation's corrections and history, the processor (with
+		/// the imported file as its data when importing) and its panel in a window of its own; the
+		/// action goes to the journal.
+		/// </summary>
+		void startForm(string fname, bool import)
 		{
 			try
 			{
@@ -216,16 +243,52 @@ namespace BellaBex
 				pi.setFormInfo(fi);
 				fi.FilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "forms", pi.Dir.getSubFolderOfForms(), fname);
 				var proc = fi.createProcessor();
+				if (import && !importFile(proc, abn, pi.Dir)) return;
 				var pn = new PanelNabivalka(proc, abn, null);
 				var w = new Window() { Content = pn, Title = pi.FormTitle + (per == null ? "" : ", " + per.verboseAny()), WindowState = WindowState.Maximized };
 				engineLib.setIconAndBackground(w);
 				pn.OnCloseForm += w.Close;
 				w.Show();
+				engineLib.addLogToDB(sql, abn.Id.Value, id, (import ? "Импорт из файла: " : "Открытие: ") + pi.FormTitle, per == null ? "" : per.verboseAny());
 			}
 			catch (Exception ex)
 			{
 				engineLib.runEx(ex);
 			}
+		}
+
+		/// <summary>
+		/// The report file, picked with the form's filter in the direction's import folder, is
+		/// checked by the form (format, organisation and its type, isAllGoodBeforeImport) and
+		/// becomes the form's data; the folder is remembered. False when cancelled or refused.
+		/// </summary>
+		bool importFile(FormProcGeneric proc, Abonent abn, DirGeneric dir)
+		{
+			var dlg = new Microsoft.Win32.OpenFileDialog() { Filter = proc.getFilterForImportFile(), InitialDirectory = dir.getInitialDirToLoad() };
+			if (dlg.ShowDialog(this) != true) return false;
+			var doc = new XmlDocument();
+			doc.Load(dlg.FileName);
+			var wrong = proc.checkImportingFormat(doc);
+			if (wrong != null && wrong.Count > 0)
+			{
+				engineLib.tell("Файл не соответствует формату формы:\r\n" + string.Join("\r\n", wrong.Select(i => i.wrong + ": ожидается " + i.expected)));
+				return false;
+			}
+			var abnFile = proc.readAbonentDataFromXml(doc);
+			if (abnFile != null && !proc.compareAbonents(abnFile, abn))
+			{
+				engineLib.tell("Файл составлен для другой организации (ИНН " + abnFile.Inn + ")");
+				return false;
+			}
+			if (abnFile != null && !proc.IsGoodAbonentType(abnFile))
+			{
+				engineLib.tell("Форма не предназначена для организации этого типа");
+				return false;
+			}
+			if (!proc.isAllGoodBeforeImport(doc)) return false;
+			dir.setPathForImport(Path.GetDirectoryName(dlg.FileName));
+			proc.FormInfo.DocXml = doc;
+			return true;
 		}
 
 		/// <summary>

@@ -23,7 +23,7 @@ namespace QuaroNia
     /// <summary>
     /// Ids whose values are stored as "code/second" split across two boxes in one row.
     /// </summary>
-    private List<string> listIdSlashed =new List<string>() {"КодНалЛьгот","КодНалЛьгот2","КодНалЛьгот3","КодНалЛьгот5","КодНалЛьгот6"  };
+    private List<string> listIdSlashed =new List<string>() {"КодНалЛьгот","КодНалЛьгот2","КодНалЛьгот3","КодНалЛьгот5","КодНалЛьгот6","ДоляЗУ","ДоляПлЗУ"  };
     private const string ID_TB_NAL_PU1 = "НалПУ1";
     private const string ID_TB_NAL_PU2 = "НалПУ2";
     private const char SLASH = '/';
@@ -365,7 +365,7 @@ namespace QuaroNia
       var cbPoMestu = gspc.findTextBoxById("ПоМесту");
       var tbNaimSRP = page1.findTextBoxById("НаимСРП");
       // НаимСРП is required only when ПоМесту is 250 or 251.
-      if ((cbPoMestu.Text != "250" && cbPoMestu.Text != "251") || String.IsNullOrWhiteSpace(tbNaimSRP.Text)) { }
+      if ((cbPoMestu.Text != "250" && cbPoMestu.Text != "251") || !String.IsNullOrWhiteSpace(tbNaimSRP.Text)) { }
       else if ((cbPoMestu.Text == "250" || cbPoMestu.Text == "251") && string.IsNullOrWhiteSpace(tbNaimSRP.Text))
       addError(lst, tbNaimSRP, "Элемент обязателен при ПоМесту = 250 | 251");
       }
@@ -736,7 +736,8 @@ namespace QuaroNia
 
         var arr = new string[] {nalBaza,nalStav,d1 };
         var tbKl=findTextBoxById(ap21[i], "Кл");
-        var dKl = FormProcGeneric.getDouble(tbKl.Text);
+        // An empty Кл counts as 0 (it is empty on every page without a benefit).
+        var dKl = FormProcGeneric.getDouble(tbKl.Text, true);
 
         // Tax = base × rate × Кв / 100, rounded half away from zero to whole units. For example,
         // 1000000 × 1.5 × 1 / 100 = 15000. Empty Кв is skipped by multiElemsInArray rather than

@@ -2883,16 +2883,15 @@ namespace WpfFormsLib.forms
                 if(attr1 is TextBox1)
                 {
                     var tb = attr1 as TextBox1;
-                    // Decimal fields are normalised to a dot separator. processAtrValue then
-                    // overwrites the value from the text box, through runEmpty, so subclasses that
-                    // override it decide the final string.
+                    // processAtrValue takes the value from the text box, through runEmpty, so
+                    // subclasses that override it decide the string; a decimal field's value is
+                    // then normalised to a dot separator.
+                    a = processAtrValue(tb);
                     if (tb.IsNonEmptyDEcimalBase)
                     {
                         a = a.Replace(",", ".");//на всякий случай принудительная конвертация
                         
                     }
-
-                    a = processAtrValue(tb);
                 }
                 nm = processTagName(attr1);
                 // Inner-text attributes write their value as element text. In database mode the AC

@@ -854,10 +854,10 @@ namespace WpfFormsLib.classes.editor {
 
                 string str1 = s.Substring( 0, iMinusPos );
                 string str2 = s.Substring( iMinusPos + 1 );
-                // The endpoints are kept where they stand on both sides of the inserted list. When
-                // A+1==B, li1 is empty and the result holds ",,", which leaves an empty item in
-                // the list.
-                string s2 = str1 + "," + string.Join( ",", li1.ToArray() ) + "," + str2;
+                // The endpoints are kept where they stand on both sides of the inserted list.
+                li1.Insert( 0, str1 );
+                li1.Add( str2 );
+                string s2 = string.Join( ",", li1.ToArray() );
 
 
                 s = s2;

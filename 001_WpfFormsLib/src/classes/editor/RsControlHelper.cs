@@ -180,8 +180,8 @@ namespace WpfFormsLib.classes.editor
                 {
                     s = s.Replace("or", " || ");
                 }
-                // "=" becomes "==". A "<=" or ">=" therefore becomes "<==" or ">==".
-                s = s.Replace("=", "==");
+                // A lone "=" becomes "=="; "<=", ">=" and "==" stay as they are.
+                s = System.Text.RegularExpressions.Regex.Replace(s, "(?<![<>=!])=(?!=)", "==");
                 s = s.Replace("np", perExtended);
                 bool b2 = false;
                 try

@@ -980,7 +980,7 @@ namespace WpfFormsRes.forms.fss
             string sBud = getBudjetValue();
             foreach (var pf4 in findPanelMulById("F4DECODE"))
             {
-                // The F4DECODE panels are included only when the budget flag is exactly "0".
+                // The F4DECODE panels are left out when the budget flag is exactly "0".
                 pf4.Pass = sBud == "0";
             }
             setPaymReq();

@@ -284,6 +284,7 @@ namespace WpfFormsRes.forms.fns.usn
 
 			void loadParAndChilds(PanelMul p, XmlNode nBig)
 			{
+				if (nBig == null) return; // optional section (e.g. РасчТоргСбор) absent from the file
 				setValuesToPanelWithStates(p, nBig);
 
 				foreach (XmlNode n1 in nBig.ChildNodes)

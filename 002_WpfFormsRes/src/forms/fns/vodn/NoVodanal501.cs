@@ -1,9 +1,11 @@
+using System.Xml;
 using WpfFormsLib.forms;
 
 namespace WpfFormsRes.forms.fns.vodn
 {
   /// <summary>
-  /// Only the form version, the file prefix and the main node differ from generic_nbo.
+  /// The form version, the file prefix, the main node and the loading of its sections differ
+  /// from generic_nbo.
   /// </summary>
   public class NoVodanal501 : generic_nbo
   {
@@ -20,6 +22,17 @@ namespace WpfFormsRes.forms.fns.vodn
     protected override string getMainNodeName()
     {
       return "ВодНал";
+    }
+
+    /// <summary>
+    /// The title through generic_nbo, then the blocks of the four sections, each cloned to the
+    /// number saved.
+    /// </summary>
+    public override void xmlLoadFromDoc(XmlDocument s)
+    {
+      base.xmlLoadFromDoc(s);
+      foreach (string tag in new[] { "СумНалПУ", "РасчНалЗабор", "РасчНалАкват", "РасчНалГидро" })
+        xmlCreateMulty(s, "Файл/Документ/ВодНал/" + tag, tag, false);
     }
   }
 }

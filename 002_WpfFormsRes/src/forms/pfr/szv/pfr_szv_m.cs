@@ -370,7 +370,7 @@ namespace WpfFormsRes.forms.pfr.szv
         }
       }
 
-      string inn = findAtribValueById("ИНН");
+      string inn = findAtribValueById("ИНН1");
 
       TextBox1 kpp = findTextBoxById("КПП");
       // A 10-digit INN marks a legal entity, which then needs a 9-character KPP.

@@ -1,0 +1,180 @@
+<?xml version="1.0" encoding="utf-8"?>
+<!-- П-2 (краткая) (ОКУД 0610014, годовая). Сведения об инвестиционной деятельности: шаблон формы для generic_rosstat (in_p2kr_1) -->
+<root>
+ <TabControl.Resources>
+  <Style Key="w120"><Setter Property="Control.Width" Value="120"/></Style>
+  <Style Key="w200"><Setter Property="Control.Width" Value="200"/></Style>
+  <Style Key="w400"><Setter Property="Control.Width" Value="400"/></Style>
+ </TabControl.Resources>
+ <refs>
+  <ref name="s_mes"><item>12 - январь - декабрь</item></ref>
+ </refs>
+ <rshelper>
+  <controls>
+   <control id="1" name="Раздел 1: стр. 01 = сумма стр. 02 - 06" rule="{[1][01][1]} |=| sum({[1][02-06][1]})"/>
+   <control id="2" name="Раздел 1: стр. 07 не больше стр. 01" rule="{[1][07][1]} |&lt;=| {[1][01][1]}"/>
+   <control id="3" name="Раздел 2: стр. 01 = сумма стр. 02, 03" rule="{[2][01][1]} |=| sum({[2][02,03][1]})"/>
+   <control id="4" name="Раздел 2: сумма стр. 04, 05 не больше стр. 03" rule="sum({[2][04,05][1]}) |&lt;=| {[2][03][1]}"/>
+   <control id="5" name="Раздел 2, стр. 01 равна разделу 1, стр. 01 (годовой отчет)" rule="{[2][01][1]} |=| {[1][01][1]}" periodClause="np in (12)"/>
+  </controls>
+ </rshelper>
+ <tabs>
+  <tab text="Титульный лист">
+   <GridSplittered2>
+    <cols><col w="*"/></cols>
+    <rows><row h="Auto"/></rows>
+    <elems>
+     <Border c="0" r="0"><StackPanel>
+      <GridSplittered2 Id="title_rs" TagName="title" Bordered="True">
+       <cols><col w="330"/><col w="*"/></cols>
+       <rows><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/></rows>
+       <elems>
+        <Border c="0" r="0" cs="2"><WrapPanel><TextBlockFake text="СВЕДЕНИЯ ОБ ИНВЕСТИЦИОННОЙ ДЕЯТЕЛЬНОСТИ (форма № П-2 (краткая), годовая)"/></WrapPanel></Border>
+        <Border c="0" r="1"><WrapPanel><TextBlockFake text="Наименование отчитывающейся организации"/></WrapPanel></Border>
+        <Border c="1" r="1"><WrapPanel><TextBoxFake Id="name" Required="True" StyleName="w400"/></WrapPanel></Border>
+        <Border c="0" r="2"><WrapPanel><TextBlockFake text="Отчетный год"/></WrapPanel></Border>
+        <Border c="1" r="2"><WrapPanel><TextBoxFake Id="s_god" Required="True" StyleName="w120" restr="-1☻string☺4☻[0-9]{4}"/></WrapPanel></Border>
+        <Border c="0" r="3"><WrapPanel><TextBlockFake text="Отчетный период (категория и номер)"/></WrapPanel></Border>
+        <Border c="1" r="3"><WrapPanel><TextBoxFake Id="s_mes" Required="True" StyleName="w120" restr="-1☻string☺4☻[0-9]{4}"/></WrapPanel></Border>
+        <Border c="0" r="4"><WrapPanel><TextBlockFake text="Руководитель организации (Ф.И.О.)"/></WrapPanel></Border>
+        <Border c="1" r="4"><WrapPanel><TextBoxFake Id="leader_fio" Required="True" StyleName="w400"/></WrapPanel></Border>
+        <Border c="0" r="5"><WrapPanel><TextBlockFake text="Должностное лицо, ответственное за предоставление статистической информации (Ф.И.О.)"/></WrapPanel></Border>
+        <Border c="1" r="5"><WrapPanel><RefBoxFake Id="responsible_fio" RefText="custom:RefPluginEmplo" StyleName="w400"/></WrapPanel></Border>
+        <Border c="0" r="6"><WrapPanel><TextBlockFake text="Должность"/></WrapPanel></Border>
+        <Border c="1" r="6"><WrapPanel><TextBoxFake Id="responsible_post" StyleName="w400"/></WrapPanel></Border>
+        <Border c="0" r="7"><WrapPanel><TextBlockFake text="Контактный телефон"/></WrapPanel></Border>
+        <Border c="1" r="7"><WrapPanel><TextBoxFake Id="phone" Required="True" StyleName="w200"/></WrapPanel></Border>
+       </elems>
+      </GridSplittered2>
+      <GridSplittered2 Id="title_rs" TagName="codes" Bordered="True">
+       <cols><col w="*"/><col w="*"/><col w="*"/><col w="*"/><col w="*"/></cols>
+       <rows><row h="Auto"/><row h="Auto"/></rows>
+       <elems>
+        <Border c="0" r="0"><WrapPanel><TextBlockFake text="Код формы по ОКУД"/></WrapPanel></Border>
+        <Border c="0" r="1"><WrapPanel><TextBlockFake text="0610014"/></WrapPanel></Border>
+        <Border c="1" r="0"><WrapPanel><TextBlockFake text="Код отчитывающейся организации по ОКПО"/></WrapPanel></Border>
+        <Border c="1" r="1"><WrapPanel><TextBoxFake Id="okpo" Required="True" StyleName="w120" restr="-1☻string☺15☻1"/></WrapPanel></Border>
+        <Border c="2" r="0"><WrapPanel><TextBlockFake text="Код по ОКВЭД2"/></WrapPanel></Border>
+        <Border c="2" r="1"><WrapPanel><TextBoxFake Id="okved" StyleName="w120"/></WrapPanel></Border>
+        <Border c="3" r="0"><WrapPanel><TextBlockFake text="Код по ОКФС"/></WrapPanel></Border>
+        <Border c="3" r="1"><WrapPanel><TextBoxFake Id="okfs" StyleName="w120"/></WrapPanel></Border>
+        <Border c="4" r="0"><WrapPanel><TextBlockFake text="Код по ОКАТО"/></WrapPanel></Border>
+        <Border c="4" r="1"><WrapPanel><TextBoxFake Id="okato" StyleName="w120"/></WrapPanel></Border>
+       </elems>
+      </GridSplittered2>
+     </StackPanel></Border>
+    </elems>
+   </GridSplittered2>
+  </tab>
+  <tab text="Раздел 1">
+   <GridSplittered2>
+    <cols><col w="*"/></cols>
+    <rows><row h="Auto"/></rows>
+    <elems>
+     <Border c="0" r="0"><StackPanel>
+      <GridSplittered2>
+       <cols><col w="*"/></cols>
+       <rows><row h="Auto"/></rows>
+       <elems>
+        <Border c="0" r="0"><WrapPanel><TextBlockFake text="Раздел 1. Инвестиции в основной капитал (тыс. руб., с одним десятичным знаком)"/></WrapPanel></Border>
+       </elems>
+      </GridSplittered2>
+      <GridSplittered2 Id="section_rs" TagName="1" Bordered="True">
+       <cols><col w="40"/><col w="360"/><col w="50"/><col w="110"/></cols>
+       <rows><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/></rows>
+       <elems>
+        <Border c="0" r="0"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="0"><WrapPanel><TextBlockFake text="Наименование показателя"/></WrapPanel></Border>
+        <Border c="2" r="0"><WrapPanel><TextBlockFake text="№ строки"/></WrapPanel></Border>
+        <Border c="3" r="0"><WrapPanel><TextBlockFake text="Фактически за отчетный год"/></WrapPanel></Border>
+        <Border c="0" r="1"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="1"><WrapPanel><TextBlockFake text="А"/></WrapPanel></Border>
+        <Border c="2" r="1"><WrapPanel><TextBlockFake text="Б"/></WrapPanel></Border>
+        <Border c="3" r="1"><WrapPanel><TextBlockFake text="1"/></WrapPanel></Border>
+        <Border c="0" r="2"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="2"><WrapPanel><TextBlockFake text="Инвестиции в основной капитал - всего (сумма строк 02 - 06)"/></WrapPanel></Border>
+        <Border c="2" r="2"><WrapPanel><TextBlockFake text="01"/></WrapPanel></Border>
+        <Border c="3" r="2"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="3"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="3"><WrapPanel><TextBlockFake text="в том числе: жилые здания и помещения"/></WrapPanel></Border>
+        <Border c="2" r="3"><WrapPanel><TextBlockFake text="02"/></WrapPanel></Border>
+        <Border c="3" r="3"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="4"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="4"><WrapPanel><TextBlockFake text="здания (кроме жилых) и сооружения, расходы на улучшение земель"/></WrapPanel></Border>
+        <Border c="2" r="4"><WrapPanel><TextBlockFake text="03"/></WrapPanel></Border>
+        <Border c="3" r="4"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="5"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="5"><WrapPanel><TextBlockFake text="машины, оборудование, транспортные средства, хозяйственный инвентарь"/></WrapPanel></Border>
+        <Border c="2" r="5"><WrapPanel><TextBlockFake text="04"/></WrapPanel></Border>
+        <Border c="3" r="5"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="6"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="6"><WrapPanel><TextBlockFake text="объекты интеллектуальной собственности"/></WrapPanel></Border>
+        <Border c="2" r="6"><WrapPanel><TextBlockFake text="05"/></WrapPanel></Border>
+        <Border c="3" r="6"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="7"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="7"><WrapPanel><TextBlockFake text="прочие"/></WrapPanel></Border>
+        <Border c="2" r="7"><WrapPanel><TextBlockFake text="06"/></WrapPanel></Border>
+        <Border c="3" r="7"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="8"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="8"><WrapPanel><TextBlockFake text="Из строки 01: на приобретение основных средств, бывших в употреблении у других организаций"/></WrapPanel></Border>
+        <Border c="2" r="8"><WrapPanel><TextBlockFake text="07"/></WrapPanel></Border>
+        <Border c="3" r="8"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+       </elems>
+      </GridSplittered2>
+     </StackPanel></Border>
+    </elems>
+   </GridSplittered2>
+  </tab>
+  <tab text="Раздел 2">
+   <GridSplittered2>
+    <cols><col w="*"/></cols>
+    <rows><row h="Auto"/></rows>
+    <elems>
+     <Border c="0" r="0"><StackPanel>
+      <GridSplittered2>
+       <cols><col w="*"/></cols>
+       <rows><row h="Auto"/></rows>
+       <elems>
+        <Border c="0" r="0"><WrapPanel><TextBlockFake text="Раздел 2. Инвестиции в основной капитал по источникам финансирования (тыс. руб., с одним десятичным знаком)"/></WrapPanel></Border>
+       </elems>
+      </GridSplittered2>
+      <GridSplittered2 Id="section_rs" TagName="2" Bordered="True">
+       <cols><col w="40"/><col w="360"/><col w="50"/><col w="110"/></cols>
+       <rows><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/></rows>
+       <elems>
+        <Border c="0" r="0"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="0"><WrapPanel><TextBlockFake text="Наименование показателя"/></WrapPanel></Border>
+        <Border c="2" r="0"><WrapPanel><TextBlockFake text="№ строки"/></WrapPanel></Border>
+        <Border c="3" r="0"><WrapPanel><TextBlockFake text="Фактически за отчетный год"/></WrapPanel></Border>
+        <Border c="0" r="1"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="1"><WrapPanel><TextBlockFake text="А"/></WrapPanel></Border>
+        <Border c="2" r="1"><WrapPanel><TextBlockFake text="Б"/></WrapPanel></Border>
+        <Border c="3" r="1"><WrapPanel><TextBlockFake text="1"/></WrapPanel></Border>
+        <Border c="0" r="2"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="2"><WrapPanel><TextBlockFake text="Инвестиции в основной капитал - всего (сумма строк 02, 03)"/></WrapPanel></Border>
+        <Border c="2" r="2"><WrapPanel><TextBlockFake text="01"/></WrapPanel></Border>
+        <Border c="3" r="2"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="3"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="3"><WrapPanel><TextBlockFake text="в том числе: собственные средства"/></WrapPanel></Border>
+        <Border c="2" r="3"><WrapPanel><TextBlockFake text="02"/></WrapPanel></Border>
+        <Border c="3" r="3"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="4"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="4"><WrapPanel><TextBlockFake text="привлеченные средства"/></WrapPanel></Border>
+        <Border c="2" r="4"><WrapPanel><TextBlockFake text="03"/></WrapPanel></Border>
+        <Border c="3" r="4"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="5"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="5"><WrapPanel><TextBlockFake text="из них: кредиты банков"/></WrapPanel></Border>
+        <Border c="2" r="5"><WrapPanel><TextBlockFake text="04"/></WrapPanel></Border>
+        <Border c="3" r="5"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+        <Border c="0" r="6"><WrapPanel></WrapPanel></Border>
+        <Border c="1" r="6"><WrapPanel><TextBlockFake text="бюджетные средства"/></WrapPanel></Border>
+        <Border c="2" r="6"><WrapPanel><TextBlockFake text="05"/></WrapPanel></Border>
+        <Border c="3" r="6"><WrapPanel><TextBoxFake FullCell="True" restr="-1☻decimal☺10☻15☺11☻1"/></WrapPanel></Border>
+       </elems>
+      </GridSplittered2>
+     </StackPanel></Border>
+    </elems>
+   </GridSplittered2>
+  </tab>
+ </tabs>
+</root>
