@@ -23,24 +23,31 @@
     <elems>
      <Border c="0" r="0"><StackPanel>
       <GridSplittered2 Id="title_rs" TagName="title_main" Required="True" Margin1="2">
-       <cols><col w="330"/><col w="*"/></cols>
+       <cols><col w="Auto"/><col w="330"/><col w="*"/></cols>
        <rows><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/></rows>
        <elems>
-        <Border c="0" r="0" cs="2"><WrapPanel><TextBlockFake text="П-4. Сведения о численности и заработной плате работников" StyleName="head"/></WrapPanel></Border>
-        <Border c="0" r="1"><WrapPanel><TextBlockFake text="Наименование отчитывающейся организации"/></WrapPanel></Border>
-        <Border c="1" r="1"><WrapPanel><TextBoxFake Id="name" Required="True" StyleName="w400" restr="-1☻string☺3☻1000"/></WrapPanel></Border>
-        <Border c="0" r="2"><WrapPanel><TextBlockFake text="Отчетный год"/></WrapPanel></Border>
-        <Border c="1" r="2"><WrapPanel><TextBoxFake Id="s_god" Required="True" StyleName="w100" restr="-1☻integer☺1☻4☺7☻2000☺9☻2099"/></WrapPanel></Border>
-        <Border c="0" r="3"><WrapPanel><TextBlockFake text="Отчетный период (категория и номер: 0401-0404)"/></WrapPanel></Border>
-        <Border c="1" r="3"><WrapPanel><TextBoxFake Id="s_mes" AC="True" StyleName="w100"/></WrapPanel></Border>
-        <Border c="0" r="4"><WrapPanel><TextBlockFake text="Руководитель организации (Ф.И.О.)"/></WrapPanel></Border>
-        <Border c="1" r="4"><WrapPanel><TextBoxFake Id="leader_fio" StyleName="w400"/></WrapPanel></Border>
-        <Border c="0" r="5"><WrapPanel><TextBlockFake text="Должностное лицо, ответственное за предоставление статистической информации (Ф.И.О.)"/></WrapPanel></Border>
-        <Border c="1" r="5"><WrapPanel><RefBoxFake Id="responsible_fio" RefText="custom:RefPluginEmplo" StyleName="w400"/></WrapPanel></Border>
-        <Border c="0" r="6"><WrapPanel><TextBlockFake text="Должность ответственного лица"/></WrapPanel></Border>
-        <Border c="1" r="6"><WrapPanel><TextBoxFake Id="responsible_post" StyleName="w400"/></WrapPanel></Border>
-        <Border c="0" r="7"><WrapPanel><TextBlockFake text="Номер контактного телефона"/></WrapPanel></Border>
-        <Border c="1" r="7"><WrapPanel><TextBoxFake Id="phone" StyleName="w200"/></WrapPanel></Border>
+        <Border c="0" r="0" cs="3"><WrapPanel><TextBlockFake text="П-4. Сведения о численности и заработной плате работников" StyleName="head"/></WrapPanel></Border>
+        <Border c="1" r="1"><WrapPanel><TextBlockFake text="Наименование отчитывающейся организации"/></WrapPanel></Border>
+        <Border c="2" r="1"><WrapPanel><TextBoxFake Id="name" Required="True" StyleName="w400" restr="-1☻string☺3☻1000"/></WrapPanel></Border>
+        <Border c="1" r="2"><WrapPanel><TextBlockFake text="Отчетный год"/></WrapPanel></Border>
+        <Border c="2" r="2"><WrapPanel><TextBoxFake Id="s_god" Required="True" StyleName="w100" restr="-1☻integer☺1☻4☺7☻2000☺9☻2099"/></WrapPanel></Border>
+        <Border c="1" r="3"><WrapPanel><TextBlockFake text="Отчетный период (категория и номер: 0401-0404)"/></WrapPanel></Border>
+        <Border c="2" r="3"><WrapPanel><TextBoxFake Id="s_mes" AC="True" StyleName="w100"/></WrapPanel></Border>
+        <Border c="1" r="4"><WrapPanel><TextBlockFake text="Руководитель организации (Ф.И.О.)"/></WrapPanel></Border>
+        <Border c="2" r="4"><WrapPanel><TextBoxFake Id="leader_fio" StyleName="w400"/></WrapPanel></Border>
+        <Border c="1" r="5"><WrapPanel><TextBlockFake text="Должностное лицо, ответственное за предоставление статистической информации (Ф.И.О.)"/></WrapPanel></Border>
+        <Border c="2" r="5"><WrapPanel><RefBoxFake Id="responsible_fio" RefText="custom:RefPluginEmplo" StyleName="w400"/></WrapPanel></Border>
+        <Border c="1" r="6"><WrapPanel><TextBlockFake text="Должность ответственного лица"/></WrapPanel></Border>
+        <Border c="2" r="6"><WrapPanel><TextBoxFake Id="responsible_post" StyleName="w400"/></WrapPanel></Border>
+        <Border c="1" r="7"><WrapPanel><TextBlockFake text="Номер контактного телефона"/></WrapPanel></Border>
+        <Border c="2" r="7"><WrapPanel><TextBoxFake Id="phone" StyleName="w200"/></WrapPanel></Border>
+        <Border c="0" r="1"><WrapPanel/></Border>
+        <Border c="0" r="2"><WrapPanel/></Border>
+        <Border c="0" r="3"><WrapPanel/></Border>
+        <Border c="0" r="4"><WrapPanel/></Border>
+        <Border c="0" r="5"><WrapPanel/></Border>
+        <Border c="0" r="6"><WrapPanel/></Border>
+        <Border c="0" r="7"><WrapPanel/></Border>
        </elems>
       </GridSplittered2>
       <GridSplittered2 Id="title_rs" TagName="title_codes" Required="True" Bordered="True" Margin2="0,8,0,0">

@@ -291,7 +291,9 @@ namespace WpfFormsRes.forms.fns.buhotch
 			var xml10 = n1.SelectNodes("ВПокКапРез");
 			var xml12 = n1.SelectNodes("ВПокЦелФин");
 
-
+			// A database save carries the shared extra rows under both blocks; only the active one
+			// loads them.
+			if (tag != (isKapRez() ? KAP_RES : ID_CEL_FIN)) return;
 			runKapOrCel(balanceRas, xml10);
 			runKapOrCel(balanceRas, xml12);
 		}
