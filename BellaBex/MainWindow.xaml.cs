@@ -31,7 +31,7 @@ namespace BellaBex
 		DinamicSQL sql;
 		RefHelper cat;
 		/// <summary>
-		/// What the form list does with the chosen form: startForm or importForm.
+		/// What the form list does with the chosen form: open it, or import a file into it.
 		/// </summary>
 		Action<string> formChosen;
 
@@ -126,12 +126,12 @@ namespace BellaBex
 
 		void btnForms_Click(object sender, RoutedEventArgs e)
 		{
-			showForms(startForm);
+			showForms(f => startForm(f, false));
 		}
 
 		void btnImport_Click(object sender, RoutedEventArgs e)
 		{
-			showForms(importForm);
+			showForms(f => startForm(f, true));
 		}
 
 		void showForms(Action<string> chosen)
@@ -203,16 +203,6 @@ namespace BellaBex
 				{ "FORM_ID", int.Parse(pi.Node.ReadAttr("id")) },
 				{ "FORM_NAME", pi.FormTitle },
 				{ "FORM_DELETE_DATE", null } };
-		}
-
-		void startForm(string fname)
-		{
-			startForm(fname, false);
-		}
-
-		void importForm(string fname)
-		{
-			startForm(fname, true);
 		}
 
 		/// <summary>

@@ -594,9 +594,6 @@ namespace QuaroNia
                                   findTextBoxById(razdel2MulPanels[i], "КоэфКл").Text,
                                   findTextBoxById(razdel2MulPanels[i], "КоэфКп").Text};
 
-                IElement[] lt = { findTextBoxById(razdel2MulPanels[i], "СумОсвНал"), findTextBoxById(razdel2MulPanels[i], "СумУменСум"), findTextBoxById(razdel2MulPanels[i], "СумСнижСтав") };
-                double sum = sumElemsInArray(lt);
-
                 // Both products are rounded to whole units half away from zero, so 1234.5 becomes
                 // 1235.
                 double sum_t = Math.Round(multiElemsInArray(coef), 0, MidpointRounding.AwayFromZero);
@@ -604,6 +601,19 @@ namespace QuaroNia
 
                 //Установка округленных значений (Сумма исчислений)
                 setCustomValuesToForm(razdel2MulPanels[i], "СумИсчисл", getStringFromDouble(sum_t));
+
+                var tbKodOsv = razdel2MulPanels[i].findTextBoxById("КодОсвНал");
+                var tbKodUmen = razdel2MulPanels[i].findTextBoxById("КодУменСум");
+                var tbKodSnizh = razdel2MulPanels[i].findTextBoxById("КодСнижСтав");
+
+                if (!string.IsNullOrWhiteSpace(tbKodOsv.Text))
+                {
+                    //Установка округленных значений Суммы освобождения
+                    setCustomValuesToForm(razdel2MulPanels[i], "СумОсвНал", getStringFromDouble(sum_l));
+                }
+
+                IElement[] lt = { findTextBoxById(razdel2MulPanels[i], "СумОсвНал"), findTextBoxById(razdel2MulPanels[i], "СумУменСум"), findTextBoxById(razdel2MulPanels[i], "СумСнижСтав") };
+                double sum = sumElemsInArray(lt);
 
                 if (!string.IsNullOrWhiteSpace(getStringFromDouble(sum)))
                 {
@@ -620,16 +630,6 @@ namespace QuaroNia
                         //Установка округленных значений (Сумма исчислений к уплате)
                         setCustomValuesToForm(razdel2MulPanels[i], "СумИсчислУпл", "0");
                     }
-                }
-
-                var tbKodOsv = razdel2MulPanels[i].findTextBoxById("КодОсвНал");
-                var tbKodUmen = razdel2MulPanels[i].findTextBoxById("КодУменСум");
-                var tbKodSnizh = razdel2MulPanels[i].findTextBoxById("КодСнижСтав");
-
-                if (!string.IsNullOrWhiteSpace(tbKodOsv.Text))
-                {
-                    //Установка округленных значений Суммы освобождения
-                    setCustomValuesToForm(razdel2MulPanels[i], "СумОсвНал", getStringFromDouble(sum_l));
                 }
             }
 

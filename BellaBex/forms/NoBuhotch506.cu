@@ -2697,22 +2697,22 @@
              <rows><row h="Auto"/><row h="Auto"/></rows>
              <elems>
               <Border c="2" r="0" z="0"><WrapPanel>
-               <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3310_0" AC="True" Formula="[o3311_0]+[o3312_0]+[o3313_0]+[o3314_0]+[o3315_0]+[o3316_0]"/>
               </WrapPanel></Border>
               <Border c="3" r="0" z="1"><WrapPanel>
-               <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3310_1" AC="True" Formula="[o3311_1]+[o3312_1]+[o3313_1]+[o3314_1]+[o3315_1]+[o3316_1]"/>
               </WrapPanel></Border>
               <Border c="4" r="0" z="2"><WrapPanel>
-               <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3310_2" AC="True" Formula="[o3311_2]+[o3312_2]+[o3313_2]+[o3314_2]+[o3315_2]+[o3316_2]"/>
               </WrapPanel></Border>
               <Border c="5" r="0" z="3"><WrapPanel>
-               <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3310_3" AC="True" Formula="[o3311_3]+[o3312_3]+[o3313_3]+[o3314_3]+[o3315_3]+[o3316_3]"/>
               </WrapPanel></Border>
               <Border c="6" r="0" z="4"><WrapPanel>
-               <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3310_4" AC="True" Formula="[o3311_4]+[o3312_4]+[o3313_4]+[o3314_4]+[o3315_4]+[o3316_4]"/>
               </WrapPanel></Border>
               <Border c="7" r="0" z="5"><WrapPanel>
-               <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3310_5" AC="True" Formula="[o3311_5]+[o3312_5]+[o3313_5]+[o3314_5]+[o3315_5]+[o3316_5]"/>
               </WrapPanel></Border>
               <Border c="0" r="0" z="6"><WrapPanel>
                <TextBlockFake text="Увеличение капитала — всего"/>
@@ -2732,22 +2732,22 @@
                   <TextBlockFake text="3311"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3311_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3311_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3311_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3311_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3311_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3311_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -2762,22 +2762,22 @@
                   <TextBlockFake text="3312"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3312_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3312_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3312_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3312_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3312_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3312_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -2792,22 +2792,22 @@
                   <TextBlockFake text="3313"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3313_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3313_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3313_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3313_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3313_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3313_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -2822,22 +2822,22 @@
                   <TextBlockFake text="3314"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3314_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3314_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3314_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3314_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3314_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3314_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -2852,22 +2852,22 @@
                   <TextBlockFake text="3315"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3315_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3315_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3315_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3315_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3315_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3315_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -2882,22 +2882,22 @@
                   <TextBlockFake text="3316"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3316_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3316_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3316_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3316_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3316_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3316_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -2909,22 +2909,22 @@
              <rows><row h="Auto"/><row h="Auto"/></rows>
              <elems>
               <Border c="2" r="0" z="0"><WrapPanel>
-               <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3320_0" AC="True" Formula="[o3321_0]+[o3322_0]+[o3323_0]+[o3324_0]+[o3325_0]+[o3326_0]+[o3327_0]"/>
               </WrapPanel></Border>
               <Border c="3" r="0" z="1"><WrapPanel>
-               <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3320_1" AC="True" Formula="[o3321_1]+[o3322_1]+[o3323_1]+[o3324_1]+[o3325_1]+[o3326_1]+[o3327_1]"/>
               </WrapPanel></Border>
               <Border c="4" r="0" z="2"><WrapPanel>
-               <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3320_2" AC="True" Formula="[o3321_2]+[o3322_2]+[o3323_2]+[o3324_2]+[o3325_2]+[o3326_2]+[o3327_2]"/>
               </WrapPanel></Border>
               <Border c="5" r="0" z="3"><WrapPanel>
-               <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3320_3" AC="True" Formula="[o3321_3]+[o3322_3]+[o3323_3]+[o3324_3]+[o3325_3]+[o3326_3]+[o3327_3]"/>
               </WrapPanel></Border>
               <Border c="6" r="0" z="4"><WrapPanel>
-               <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3320_4" AC="True" Formula="[o3321_4]+[o3322_4]+[o3323_4]+[o3324_4]+[o3325_4]+[o3326_4]+[o3327_4]"/>
               </WrapPanel></Border>
               <Border c="7" r="0" z="5"><WrapPanel>
-               <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+               <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3320_5" AC="True" Formula="[o3321_5]+[o3322_5]+[o3323_5]+[o3324_5]+[o3325_5]+[o3326_5]+[o3327_5]"/>
               </WrapPanel></Border>
               <Border c="0" r="0" z="6"><WrapPanel>
                <TextBlockFake text="Уменьшение капитала — всего"/>
@@ -2944,22 +2944,22 @@
                   <TextBlockFake text="3321"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3321_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3321_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3321_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3321_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3321_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3321_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -2974,22 +2974,22 @@
                   <TextBlockFake text="3322"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3322_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3322_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3322_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3322_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3322_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3322_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -3004,22 +3004,22 @@
                   <TextBlockFake text="3323"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3323_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3323_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3323_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3323_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3323_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3323_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -3034,22 +3034,22 @@
                   <TextBlockFake text="3324"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3324_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3324_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3324_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3324_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3324_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3324_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -3064,22 +3064,22 @@
                   <TextBlockFake text="3325"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3325_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3325_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3325_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3325_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3325_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3325_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -3094,22 +3094,22 @@
                   <TextBlockFake text="3326"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3326_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3326_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3326_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3326_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3326_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3326_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>
@@ -3124,22 +3124,22 @@
                   <TextBlockFake text="3327"/>
                  </WrapPanel></Border>
                  <Border c="2" r="0" z="2"><WrapPanel>
-                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="УстКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3327_0"/>
                  </WrapPanel></Border>
                  <Border c="3" r="0" z="3"><WrapPanel>
-                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="СобВыкупАкц" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3327_1"/>
                  </WrapPanel></Border>
                  <Border c="4" r="0" z="4"><WrapPanel>
-                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="ДобКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3327_2"/>
                  </WrapPanel></Border>
                  <Border c="5" r="0" z="5"><WrapPanel>
-                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="РезКапитал" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3327_3"/>
                  </WrapPanel></Border>
                  <Border c="6" r="0" z="6"><WrapPanel>
-                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="НераспПриб" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3327_4"/>
                  </WrapPanel></Border>
                  <Border c="7" r="0" z="7"><WrapPanel>
-                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15"/>
+                  <TextBoxFake TagName="Итог" StyleName="sum" restr="-1☻integer☺10☻15" Id="o3327_5"/>
                  </WrapPanel></Border>
                 </elems>
                </GridSplittered2>

@@ -319,7 +319,7 @@
 <Border c="0" r="3" z="5"><WrapPanel><TextBlockFake text="Налоговая база, руб."/></WrapPanel></Border>
 <Border c="1" r="3" z="6"><WrapPanel><TextBoxFake Id="НалБаза5" TagName="НалБаза" restr="-1☻decimal☺10☻15☺11☻2" StyleName="w150"/></WrapPanel></Border>
 </elems></GridSplittered2></StackPanel></Border>
-<Border c="0" r="2" cs="2" z="2"><StackPanel><GridSplittered2 Id="kolpiuch5" TagName="КолПИУчНал" IsClonable="True" IsSelectable="True" IsDeletable="True" Bordered="True">
+<Border c="0" r="2" cs="2" z="2"><StackPanel><GridSplittered2 Id="kolpiuch5" TagName="КолПИУчНал" Required="True" IsClonable="True" IsSelectable="True" IsDeletable="True" Bordered="True">
 <cols><col w="330"/><col w="*"/></cols>
 <rows><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/></rows>
 <elems>

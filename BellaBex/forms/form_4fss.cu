@@ -151,15 +151,15 @@
 <Border c="0" r="35" z="69"><WrapPanel><TextBlockFake text="Стр. 15. Итого"/></WrapPanel></Border>
 <Border c="1" r="35" z="70"><WrapPanel><TextBoxFake Id="sum15" TagName="sum15" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="36" z="71"><WrapPanel><TextBlockFake text="Стр. 16. Перечислено страхователем: с начала периода"/></WrapPanel></Border>
-<Border c="1" r="36" z="72"><WrapPanel><TextBoxFake Id="S2R26" TagName="S2R26" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
+<Border c="1" r="36" z="72"><WrapPanel><TextBoxFake Id="S2R27" TagName="S2R27" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="37" z="73"><WrapPanel><TextBlockFake text="Стр. 16. 1-й месяц"/></WrapPanel></Border>
 <Border c="1" r="37" z="74"><WrapPanel><TextBoxFake Id="S2R29" TagName="S2R29" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="38" z="75"><WrapPanel><TextBlockFake text="Стр. 16. 2-й месяц"/></WrapPanel></Border>
 <Border c="1" r="38" z="76"><WrapPanel><TextBoxFake Id="S2R30" TagName="S2R30" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
-<Border c="0" r="39" z="77"><WrapPanel><TextBlockFake text="Стр. 16. Итого за последние месяцы"/></WrapPanel></Border>
-<Border c="1" r="39" z="78"><WrapPanel><TextBoxFake Id="sum1_16" TagName="sum1_16" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
-<Border c="0" r="40" z="79"><WrapPanel><TextBlockFake text="Стр. 16. 3-й месяц"/></WrapPanel></Border>
-<Border c="1" r="40" z="80"><WrapPanel><TextBoxFake Id="S2R27" TagName="S2R27" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
+<Border c="0" r="39" z="77"><WrapPanel><TextBlockFake text="Стр. 16. 3-й месяц"/></WrapPanel></Border>
+<Border c="1" r="39" z="78"><WrapPanel><TextBoxFake Id="S2R26" TagName="S2R26" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
+<Border c="0" r="40" z="79"><WrapPanel><TextBlockFake text="Стр. 16. за последние три месяца (итог)"/></WrapPanel></Border>
+<Border c="1" r="40" z="80"><WrapPanel><TextBoxFake Id="sum1_16" TagName="sum1_16" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="41" z="81"><WrapPanel><TextBlockFake text="Стр. 16. Итого"/></WrapPanel></Border>
 <Border c="1" r="41" z="82"><WrapPanel><TextBoxFake Id="sum1_16_full" TagName="sum1_16_full" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="42" z="83"><WrapPanel><TextBlockFake text="Стр. 17. Списана задолженность страхователя"/></WrapPanel></Border>

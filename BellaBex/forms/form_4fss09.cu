@@ -171,15 +171,15 @@
 <Border c="0" r="40" z="79"><WrapPanel><TextBlockFake text="Стр. 15. Итого"/></WrapPanel></Border>
 <Border c="1" r="40" z="80"><WrapPanel><TextBoxFake Id="sum15" TagName="sum15" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="41" z="81"><WrapPanel><TextBlockFake text="Стр. 16. Перечислено страхователем: с начала периода"/></WrapPanel></Border>
-<Border c="1" r="41" z="82"><WrapPanel><TextBoxFake Id="S2R26" TagName="S2R26" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
+<Border c="1" r="41" z="82"><WrapPanel><TextBoxFake Id="S2R27" TagName="S2R27" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="42" z="83"><WrapPanel><TextBlockFake text="Стр. 16. 1-й месяц"/></WrapPanel></Border>
 <Border c="1" r="42" z="84"><WrapPanel><TextBoxFake Id="S2R29" TagName="S2R29" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="43" z="85"><WrapPanel><TextBlockFake text="Стр. 16. 2-й месяц"/></WrapPanel></Border>
 <Border c="1" r="43" z="86"><WrapPanel><TextBoxFake Id="S2R30" TagName="S2R30" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
-<Border c="0" r="44" z="87"><WrapPanel><TextBlockFake text="Стр. 16. Итого за последние месяцы"/></WrapPanel></Border>
-<Border c="1" r="44" z="88"><WrapPanel><TextBoxFake Id="sum1_16" TagName="sum1_16" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
-<Border c="0" r="45" z="89"><WrapPanel><TextBlockFake text="Стр. 16. 3-й месяц"/></WrapPanel></Border>
-<Border c="1" r="45" z="90"><WrapPanel><TextBoxFake Id="S2R27" TagName="S2R27" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
+<Border c="0" r="44" z="87"><WrapPanel><TextBlockFake text="Стр. 16. 3-й месяц"/></WrapPanel></Border>
+<Border c="1" r="44" z="88"><WrapPanel><TextBoxFake Id="S2R26" TagName="S2R26" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
+<Border c="0" r="45" z="89"><WrapPanel><TextBlockFake text="Стр. 16. за последние три месяца (итог)"/></WrapPanel></Border>
+<Border c="1" r="45" z="90"><WrapPanel><TextBoxFake Id="sum1_16" TagName="sum1_16" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="46" z="91"><WrapPanel><TextBlockFake text="Стр. 16. Итого"/></WrapPanel></Border>
 <Border c="1" r="46" z="92"><WrapPanel><TextBoxFake Id="sum1_16_full" TagName="sum1_16_full" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="47" z="93"><WrapPanel><TextBlockFake text="Стр. 17. Списана задолженность страхователя"/></WrapPanel></Border>
@@ -698,7 +698,7 @@
 <Border c="1" r="13" z="26"><WrapPanel><TextBoxFake Id="sum7_8" TagName="sum7_8" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="14" z="27"><WrapPanel><TextBlockFake text="Стр. 9. в том числе недоимка"/></WrapPanel></Border>
 <Border c="1" r="14" z="28"><WrapPanel><TextBoxFake Id="T7R18C1" TagName="T7R18C1" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
-<Border c="0" r="15" z="29"><WrapPanel><TextBlockFake text="Стр. 10. Разница стр. 1 и стр. 9"/></WrapPanel></Border>
+<Border c="0" r="15" z="29"><WrapPanel><TextBlockFake text="Стр. 10. Разница стр. 9 и стр. 20"/></WrapPanel></Border>
 <Border c="1" r="15" z="30"><WrapPanel><TextBoxFake Id="sum7_10" TagName="sum7_10" AC="True" CanAC="True" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>
 <Border c="0" r="16" z="31"><WrapPanel><TextBlockFake text="Стр. 12. Задолженность за территориальным органом Фонда на начало периода"/></WrapPanel></Border>
 <Border c="1" r="16" z="32"><WrapPanel><TextBoxFake Id="T7R19C1" TagName="T7R19C1" restr="-1☻decimal☺10☻17☺11☻2" StyleName="w120"/></WrapPanel></Border>

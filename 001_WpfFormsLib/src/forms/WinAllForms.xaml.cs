@@ -121,6 +121,8 @@ namespace WpfFormsLib.forms
 
 		private void btnOpenInDev_Click(object sender, RoutedEventArgs e)
 		{
+			// Without a clicked grid row, the form selected in the list.
+			if (fi_curr == null) fi_curr = listView1.SelectedItem as FormInfo;
 			if (fi_curr != null)
 			{
 				// DialogResult is set before startForm runs, which closes a modal window.

@@ -138,7 +138,7 @@ namespace WpfFormsLib.forms {
 				if(node11!=null) {
 					string fam=XmlUtils.ReadAttr(node11,ID_FAM_PODPIS,false);
 					string im=XmlUtils.ReadAttr(node11,ID_IMA_PODPIS,false);
-					string ot=XmlUtils.ReadAttr(node11,ID_OTCH_PODPIS,false);
+					string ot=XmlUtils.ReadAttr(node11,ID_OTCH_PODPIS,true);
 					ret.setFio(fam,im,ot);
 				}
 			}

@@ -324,6 +324,7 @@ namespace WpfFormsLib.forms {
 				// code is chosen.
 				if(p.Excluded && String.IsNullOrWhiteSpace(oktmo)) {
 					p.Excluded=false;
+					p.Ref=panelParentOktmo.NameRef;
 					p.IsClonable=true;
 					setOktmoLabel(p, val_oktmo);
 					updateHeaderWithOktmo(p, val_oktmo);

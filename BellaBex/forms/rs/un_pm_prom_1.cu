@@ -25,7 +25,7 @@
     <rows><row h="Auto"/></rows>
     <elems>
      <Border c="0" r="0"><StackPanel>
-      <GridSplittered2 Id="title_rs" TagName="title" Bordered="True">
+      <GridSplittered2 Id="title_rs" TagName="title" Required="True" Bordered="True">
        <cols><col w="Auto"/><col w="330"/><col w="*"/></cols>
        <rows><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/><row h="Auto"/></rows>
        <elems>
@@ -53,7 +53,7 @@
         <Border c="0" r="7"><WrapPanel/></Border>
        </elems>
       </GridSplittered2>
-      <GridSplittered2 Id="title_rs" TagName="codes" Bordered="True">
+      <GridSplittered2 Id="title_rs" TagName="codes" Required="True" Bordered="True">
        <cols><col w="*"/><col w="*"/><col w="*"/><col w="*"/><col w="*"/></cols>
        <rows><row h="Auto"/><row h="Auto"/></rows>
        <elems>

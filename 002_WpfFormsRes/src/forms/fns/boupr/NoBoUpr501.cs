@@ -142,6 +142,14 @@ namespace WpfFormsRes.forms.fns.boupr
             // Assets and liabilities are loaded through the same routine because both sit under
             // Документ/Баланс with matching tag and panel names.
             loadActPass(doc, "Актив");
+            // A file holds either capital and reserves or the target funds: the one it holds is
+            // switched on (a database save keeps the states of both).
+            if (!IsDatabaseSaveLoad)
+            {
+                bool cel = doc.DocumentElement.SelectSingleNode("Документ/Баланс/Пассив/КапРез") == null;
+                panKapRez.Excluded = cel;
+                setCelAndFond(!cel);
+            }
             loadActPass(doc, "Пассив");
 
             var par3 = getMainElementOfTabItemByIndexAsPanelMul(3);

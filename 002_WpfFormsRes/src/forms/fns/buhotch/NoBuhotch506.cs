@@ -378,9 +378,9 @@ namespace WpfFormsRes.forms.fns.buhotch
                 var kaprezNode = extr.SelectSingleNode("kaprez");
                 if (kaprezNode != null)
                 {
-                    // The saved flag is applied before the liability blocks load, so the
-                    // non-database branch below picks the right block. It can only switch to
-                    // target funding; a true value keeps the current state.
+                    // The flag, which only a database save writes, is applied before the
+                    // liability blocks load. It can only switch to target funding; a true value
+                    // keeps the current state.
                     bool kapre = Boolean.Parse(kaprezNode.InnerText);
                     if (!kapre)
                     {
@@ -399,6 +399,10 @@ namespace WpfFormsRes.forms.fns.buhotch
             }
             else
             {
+                // A file holds one of the two blocks: the one it holds is switched on.
+                bool cel = doc.DocumentElement.SelectSingleNode("Документ/Баланс/Пассив/ЦелевФин") != null;
+                blockKapRez.Excluded = cel;
+                blockCelevFin.Excluded = !cel;
                 if (isKapRez())
                 {
                     loadKapResOrCelFin(balanceMain, doc, balanceRas, KAP_RES, "Документ/Баланс/Пассив/КапРез");

@@ -804,6 +804,8 @@ namespace WpfFormsRes.forms.fns.imud
           if (invdanras != null)
           {
             PanelMul panel1 = clacdic.getPanelFromIdMap("blInv");
+            // A file holds only the chosen one of the two blocks (a database save both, with their states).
+            if (!IsDatabaseSaveLoad) { panel1.Excluded = false; clacdic.getPanelFromIdMap("blKad").Excluded = true; }
             setValuesToPanelWithStates(panel1, invdanras);
           }
 

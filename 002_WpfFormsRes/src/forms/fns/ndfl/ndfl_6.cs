@@ -27,7 +27,7 @@ namespace WpfFormsRes.forms.fns.ndfl
             // calculations see the updated УдержНалИт.
             IElement[] res1 = findElementsById("УдержНал");
             double sumRes1 = sumElemsInArray(res1);
-            setCustomValuesToForm("УдержНалИт", sumRes1.ToString());
+            setCustomValuesToForm("УдержНалИт", sumRes1);
             base.calc1();
         }
 
