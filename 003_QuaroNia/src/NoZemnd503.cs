@@ -536,7 +536,7 @@ namespace QuaroNia
     }
 
     /// <summary>
-    /// Slashed relief codes arrive as "code/second". The part before the slash stays in this box,
+    /// Slashed values (relief codes, fractions) arrive as "code/second". The part before the slash stays in this box,
     /// and the part after it goes to the other TextBox1 in the same grid row. A value without a
     /// slash leaves the other box untouched.
     /// </summary>
@@ -617,7 +617,7 @@ namespace QuaroNia
 
     /// <summary>
     /// On write, НалПУ2 is stored as its positive value in the box and gets a leading minus here,
-    /// so a box value of 2000 goes out as "-2000". Slashed relief codes are written as
+    /// so a box value of 2000 goes out as "-2000". Slashed values (relief codes, fractions) are written as
     /// "code/second" from the two boxes in the same row.
     /// </summary>
     protected override string processAtrValue(TextBox1 tb)
