@@ -115,7 +115,7 @@ namespace BellaBex
 				var a = new Abonent() { Name = "Новая организация", Inn = "", xml = "" };
 				a.Id = a.addToDb(sql);
 				engineLib.settHelper.LastAbnId = a.Id.Value;
-				WinOrganiz.editAbn(a, sql);
+				if (WinOrganiz.editAbn(a, sql) == null) sql.ExecuteNonQuery("delete from abonent where abn_id=@par1", a.Id.Value.ToString());
 				loadAbonents();
 			}
 			catch (Exception ex)
@@ -237,8 +237,12 @@ namespace BellaBex
 				var pn = new PanelNabivalka(proc, abn, null);
 				var w = new Window() { Content = pn, Title = pi.FormTitle + (per == null ? "" : ", " + per.verboseAny()), WindowState = WindowState.Maximized };
 				engineLib.setIconAndBackground(w);
-				pn.OnCloseForm += w.Close;
+				// the panel asks "Сохранить форму?" once, whether its own "Закрыть" or the window's closes it
+				bool asked = false;
+				pn.OnCloseForm += () => { if (!asked) { asked = true; w.Close(); } };
+				w.Closing += (s, e) => { if (!asked) { asked = true; e.Cancel = !pn.close_panel_Click(null, null); asked = !e.Cancel; } };
 				w.Show();
+				engineLib.settHelper.LastDirIndex = engineLib.listDirs.OrderBy(d => d.ZIndex).ToList().FindIndex(d => d.GetType() == pi.Dir.GetType());
 				engineLib.addLogToDB(sql, abn.Id.Value, id, (import ? "Импорт из файла: " : "Открытие: ") + pi.FormTitle, per == null ? "" : per.verboseAny());
 			}
 			catch (Exception ex)

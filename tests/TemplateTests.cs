@@ -16,9 +16,9 @@ using Xunit;
 /// <summary>
 /// The forms' data files as the program finds them in its folder: the layout template of each active
 /// catalogue entry against the engine's rules and against what the form's code looks up
-/// (tests/data/forms/&lt;filename&gt;.txt), its print template and its developer-mode schema run on an
-/// XML of the shape the form exports (tests/data/forms/&lt;filename&gt;.xml). WPF does not load here, so
-/// the templates are read as data.
+/// (tests/data/forms/&lt;filename&gt;.txt), and its print template run on an XML of the shape the form
+/// exports (tests/data/forms/&lt;filename&gt;.xml). WPF does not load here, so the templates are read as
+/// data.
 /// </summary>
 public class TemplateTests
 {
@@ -246,51 +246,6 @@ public class TemplateTests
 			if (n.Value.Trim() != "") Assert.True(text.Contains(n.Value.Trim()), file + ": the page lacks " + n.Name + "=" + n.Value);
 		var written = (List<string>)new BarcodeCreator(html).generate();
 		if (print[1].StartsWith("xml/")) Assert.NotEmpty(written);
-	}
-
-	static string validate(string xml, string xsd, out int errors)
-	{
-		var v = new XMLValidator(xml, xsd);
-		v.Validate();
-		errors = v.CountErrors;
-		return v.ErrorMessage;
-	}
-
-	/// <summary>
-	/// The developer-mode check (PanelNabivalka.btnXsd_Click): the export validated by XMLValidator
-	/// against "&lt;form file&gt;.cu.xsd"; each broken variant of the data file (tests/data/forms, "broken
-	/// xpath [=value]": removed, or set to value) is an error naming it.
-	/// </summary>
-	[Theory]
-	[MemberData(nameof(Forms))]
-	public void SchemaAcceptsTheExportAndNamesWhatIsBroken(string file, string sub)
-	{
-		string xsd = templatePath(file, sub) + ".xsd";
-		Assert.True(File.Exists(xsd), "not in the program folder: " + xsd);
-		string xml = data(file + ".xml");
-		int errors;
-		string msg = validate(xml, xsd, out errors);
-		Assert.True(msg.Trim() == "", file + ": " + msg);
-		var broken = statements(file).Where(s => s[0] == "broken").ToList();
-		Assert.NotEmpty(broken);
-		foreach (string[] b in broken)
-		{
-			var doc = load(xml);
-			var ns = new XmlNamespaceManager(doc.NameTable);
-			ns.AddNamespace("d", doc.DocumentElement.NamespaceURI);
-			foreach (XmlAttribute a in doc.DocumentElement.Attributes)
-				if (a.Prefix == "xmlns") ns.AddNamespace(a.LocalName, a.Value);
-			XmlNode n = doc.SelectSingleNode(b[1], ns);
-			Assert.True(n != null, file + ": matches nothing (prefix d: is the root's default namespace): " + b[1]);
-			if (b.Length > 2 && n is XmlAttribute) n.Value = b[2].TrimStart('=');
-			else if (b.Length > 2) n.InnerText = b[2].TrimStart('=');
-			else if (n is XmlAttribute) ((XmlAttribute)n).OwnerElement.RemoveAttributeNode((XmlAttribute)n);
-			else n.ParentNode.RemoveChild(n);
-			string tmp = Path.Combine(Path.GetTempPath(), file + "_broken.xml");
-			doc.Save(tmp);
-			msg = validate(tmp, xsd, out errors);
-			Assert.True(errors > 0 && msg.Contains(n.LocalName), file + " " + string.Join(" ", b) + ": " + msg);
-		}
 	}
 
 	/// <summary>

@@ -614,6 +614,7 @@ namespace QuaroNia
 
                 IElement[] lt = { findTextBoxById(razdel2MulPanels[i], "СумОсвНал"), findTextBoxById(razdel2MulPanels[i], "СумУменСум"), findTextBoxById(razdel2MulPanels[i], "СумСнижСтав") };
                 double sum = sumElemsInArray(lt);
+                if (double.IsNaN(sum)) sum = 0;
 
                 if (!string.IsNullOrWhiteSpace(getStringFromDouble(sum)))
                 {

@@ -256,7 +256,7 @@
    </GridSplittered2>
   </tab>
   <tab text="Раздел 2.1.2">
-   <GridSplittered2 Id="РасчТоргСбор" TagName="РасчТоргСбор" IsExcludable="True" Ref="ref_r211" PartName="Раздел 2.1.2">
+   <GridSplittered2 Id="РасчТоргСбор" TagName="РасчТоргСбор" IsExcludable="True" Excluded="True" Ref="ref_r211" PartName="Раздел 2.1.2">
     <cols><col w="400"/><col w="*"/></cols>
     <rows><row h="Auto"/><row h="Auto"/><row h="Auto"/></rows>
     <elems>

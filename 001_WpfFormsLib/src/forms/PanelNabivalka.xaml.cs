@@ -716,6 +716,7 @@ namespace WpfFormsLib.forms {
 		void Deserialize_Click(object sender, RoutedEventArgs e) {
 			try {
 				Stream s = getStreamForCurrentCorr();var isOk = proc.IsDatabaseSaveLoad;
+				proc.IsDatabaseSaveLoad=(true);
 				// XmlResolver is set to null so that external entities and DTDs referenced by the
 				// stored XML are not fetched.
 				XmlDocument doc1 = new XmlDocument(); doc1.XmlResolver = null; doc1.Load(s);

@@ -214,6 +214,7 @@ namespace WpfFormsRes.forms.fns.usn
                     XmlNode n134 = n13.SelectSingleNode("РасчТоргСбор");
 
 					PanelMul pRazd1_4 = getMainElementOfTabItemByIndexAsPanelMul(4);
+					if (n134 != null) pRazd1_4.Excluded = false;
 					loadParAndChilds(pRazd1_4, n134);
 					// Clearing Excluded and then calling OnPanelExcluding makes the opposite
 					// section group become excluded, so a loaded return shows only the branch that
