@@ -841,7 +841,7 @@ namespace WpfFormsEditor.classes
         public string getSerialized()
         {
             MemoryStream ms = new MemoryStream();
-            XmlTextWriter w = new XmlTextWriter(ms, Encoding.UTF8);
+            XmlTextWriter w = new XmlTextWriter(ms, new UTF8Encoding(false));
             writeXml(w);
             w.Flush();
             w.Close();
