@@ -25,7 +25,7 @@ namespace WpfFormsEditor.classes {
 		public FrameworkElement getElement(FormProcGeneric proc) {
 		    var tb = new TextBlock1();
             tb.TextWrapping = TextWrapping;
-            tb.Text = Text;
+            if(!needInlines()) tb.Text = Text;
             // Inlines are copied by creating a fresh instance of each type; only Run text is
             // transferred, and LineBreak needs no data.
             if(needInlines()) {
@@ -192,7 +192,7 @@ namespace WpfFormsEditor.classes {
         /// </summary>
         public string getSerialized() {
             MemoryStream ms = new MemoryStream();
-            XmlTextWriter xw = new XmlTextWriter(ms, Encoding.UTF8);
+            XmlTextWriter xw = new XmlTextWriter(ms, new UTF8Encoding(false));
             
             writeXml(xw);
             xw.Flush();
