@@ -337,6 +337,20 @@ public class TemplateTests
 			}
 	}
 
+	/// <summary>
+	/// The rule parser (FuncsInfo, which RsControlHelper.resolveOper runs on every braced part) on a sum
+	/// of bare cell references: "[1][02][1]+[1][03][1]" is split at its sign, not taken whole as one
+	/// reference, which resolveOper then parsed again until the stack overflowed.
+	/// </summary>
+	[Fact]
+	public void SumOfBareReferencesIsSplitAtItsSign()
+	{
+		var f = new FuncsInfo("[1][02][1]+[1][03][1]");
+		Assert.Equal(new object[] { "[1][02][1]", "[1][03][1]" }, f.Inners);
+		Assert.Equal("+", f.sgns1);
+		Assert.Equal(new object[] { "[1][02♦05][1]" }, new FuncsInfo("[1][02♦05][1]").Inners);
+	}
+
 	/// <summary>RsControlHelper.periodCheck: a clause with "&gt;=", "&lt;=", a lone "=" or a list, against the form's period code.</summary>
 	[Fact]
 	public void PeriodClauseWithOrEqualComparisonsSelectsItsPeriods()

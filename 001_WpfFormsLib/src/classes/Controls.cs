@@ -487,7 +487,7 @@ namespace WpfFormsLib.classes.editor { // editor.cs
 
             // A whole [..] expression is one operand and is not split. Both shortcuts return
             // before sgns1 is assigned.
-            if (s.StartsWith("[")  && s.EndsWith("]"))
+            if (s.StartsWith("[")  && s.EndsWith("]") && isSingleBracketed(s))
             {
 
                 addInner(s);
@@ -598,6 +598,24 @@ namespace WpfFormsLib.classes.editor { // editor.cs
             // The n operands need n-1 signs between them, for example "a+b*c" has 3 operands and
             // "+*".
             if (sgns1.Length != funcs.Count - 1) throw new Exception("Не соответствует число арифметических знаков верхнего уровня числу операндов в выражении [" + s + "]");
+        }
+
+        /// <summary>
+        /// True when the first '[' is closed by the last character of s.
+        /// </summary>
+        private static bool isSingleBracketed(string s)
+        {
+            int depth = 0;
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (s[i] == '[') depth++;
+                else if (s[i] == ']')
+                {
+                    depth--;
+                    if (depth == 0) return i == s.Length - 1;
+                }
+            }
+            return true;
         }
 
         public override string ToString()
