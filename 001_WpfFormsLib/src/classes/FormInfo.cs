@@ -494,7 +494,7 @@ namespace WpfFormsLib.classes
             int result = -1;
             string s;
             // This local hides the listHistory field. The cached history is not refreshed here.
-            List<FormHistoryInfo> listHistory = readHistory();
+            List<FormHistoryInfo> listHistory = readHistory().Where(lh => lh.Corr == Corr).ToList();
             if (listHistory.Count == 0)
             {
                 result = insertPure(barr);
