@@ -137,9 +137,10 @@ namespace WpfFormsLib.classes.editor
             form = readAtr("form", n);
             idp = readAtr("idp", n);
             date = readAtr("date", n);
-            // The value is read from "title", but writeAll writes it as "name", so a written file
-            // read back gives an empty title.
+            // The value is read from "title", and from "name" (as writeAll writes it) when
+            // "title" is empty.
             title = readAtr("title", n);
+            if (title == "") title = readAtr("name", n);
             obj = readAtr("obj", n);
             listYears.Clear();
             XmlNodeList listTerms = n.SelectNodes("years/year");
@@ -187,7 +188,7 @@ namespace WpfFormsLib.classes.editor
                         if (o != null)
                         {
                             string s22 = o.ToString();
-                            s22 = XmlEscape(s22);
+                            s22 = XmlEscape(s22).Replace("'", "&apos;");
                             sb.AppendFormat(" {0}='{1}' ", s, s22);
                         }
                     });
@@ -208,7 +209,7 @@ namespace WpfFormsLib.classes.editor
                 {
                     sb.AppendFormat(" {0}='{1}' ","p2", p1.getFull());
                 }
-                sb.AppendFormat(" {0}='{1}' ", PRIM, text);
+                sb.AppendFormat(" {0}='{1}' ", PRIM, XmlEscape(text).Replace("'", "&apos;"));
 
                
                 sb.Append(" >");
