@@ -38,9 +38,11 @@ namespace WpfFormsLib.classes.editor
             var ss = d.DocumentElement.SelectNodes("tabs/tab");    
             if (ss.Count == 0)
             {
-                // With no tabs, currNode and the stack keep the previous file's content, and the
-                // OK button keeps its previous state.
+                // With no tabs, currNode and the stack are cleared and the OK button is disabled.
                 tb1.Visibility = Visibility.Visible;
+                stack1.Children.Clear();
+                currNode = null;
+                panel1.OkButtonEnable = false;
             }
             else
             {
