@@ -571,7 +571,7 @@ namespace WpfFormsLib.classes.fake
                 // The clone keeps its source row from the XAML copy and moves one row down, which
                 // matches r+1 only for cells that start at row r.
                 int srcRow = Grid.GetRow(f);
-                Grid.SetColumn(f, i);
+                Grid.SetColumn(f, Grid.GetColumn(listColsOfRow[i]));
                 Grid.SetRow(f, srcRow + 1);
                 g.Children.Add(f);
                 lst.Add(f);
@@ -1045,7 +1045,7 @@ namespace WpfFormsLib.classes.fake
         {
             // The writer is closed before the buffer is read so the full document is flushed. The
             // bytes are decoded as UTF-8 to match the writer's encoding.
-            MemoryStream ms = new MemoryStream(); XmlTextWriter w = new XmlTextWriter(ms, Encoding.UTF8);
+            MemoryStream ms = new MemoryStream(); XmlTextWriter w = new XmlTextWriter(ms, new UTF8Encoding(false));
             act(w);
             w.Flush();
             w.Close();
