@@ -14,7 +14,7 @@ namespace WpfFormsLib.classes.nabivalka.abn
       // split on commas into header cells.
       InitializeComponent();
       var gs = new CommonWpfLib.components.gridsort.GridSort();
-      var s = Headers.Split(',');
+      var s = (Headers ?? string.Empty).Split(',');
       gs.addValues(s, true);
       grid2.Children.Add(gs);
     }
