@@ -74,7 +74,7 @@ namespace WpfFormsLib.classes.nabivalka.abn
                 // Every check-plugin child is scanned per XML item and matched by element name, so
                 // XML item names must equal the control x:Name values.
                 processChecked((p, fe) => {
-                    if (fe.Name == item.Name) p.setValue(item.InnerText);
+                    if (fe.Name == item.Name) { if (fe == inn) Inn = item.InnerText; else p.setValue(item.InnerText); }
                 });
                 // The name block is restored from its own node named "fio", independently of the
                 // plugin matching above.
@@ -194,12 +194,12 @@ namespace WpfFormsLib.classes.nabivalka.abn
         {
             get
             {
-                return ogrn.getValue();
+                return UL ? ogrn.getValue() : ogrnip.getValue();
             }
             set
             {
                 // The same registration number is pushed to both fields so it survives a later
-                // mode switch, but the getter reads only the company field.
+                // mode switch; the getter reads the field of the current mode.
                 ogrn.setValue(value);
                 ogrnip.setValue(value);
             }
