@@ -267,6 +267,7 @@ namespace WpfFormsLib.classes.nabivalka.abn
 
             tbTaxcode1.Text = abn.Taxcode1;
             tbTaxcode1Name.Text = abn.Taxcode1Name;
+            tbTaxcode2.Text = abn.Taxcode2;
             tbTaxcode2Name.Text = abn.Taxcode2Name;
             pfrcode.Text = abn.PfrCodeTO;
             pfrRegNom.Text = abn.PfrRegNom;
@@ -489,7 +490,7 @@ namespace WpfFormsLib.classes.nabivalka.abn
                 {
                     BitmapImage src = new BitmapImage();
                     src.BeginInit();
-                    src.UriSource = new Uri(bn, UriKind.Relative);
+                    src.UriSource = new Uri(bn, UriKind.Absolute);
                     src.CacheOption = BitmapCacheOption.OnLoad;
                     src.EndInit();
                     img.Source = src;
