@@ -44,8 +44,8 @@ namespace WpfFormsLib.classes.nabivalka.abn
             set
             {
                 headers = value;
-                // Rebuilds g1 from scratch, dropping the XAML cells. The new TextBlock or TextBox
-                // is never added to g1.Children, so the grid ends with columns and no cells.
+                // Rebuilds g1 from scratch, dropping the XAML cells. Each new TextBlock or TextBox
+                // is added to g1.Children in its own column.
                 string[] arr = headers.Split(',');
                 g1.Children.Clear();
                 g1.ColumnDefinitions.Clear();
@@ -60,12 +60,14 @@ namespace WpfFormsLib.classes.nabivalka.abn
                         TextBlock tb = new TextBlock() { Text = arr[i] };
                         Grid.SetColumn(tb, i);
                         Grid.SetRow(tb, 0);
+                        g1.Children.Add(tb);
                     }
                     else
                     {
                         TextBox tb = new TextBox();
                         Grid.SetColumn(tb, i);
                         Grid.SetRow(tb, 1);
+                        g1.Children.Add(tb);
                     }
                 }
             }
