@@ -67,13 +67,13 @@ namespace WpfFormsLib.classes.nabivalka.dirs
     string inn = null;
     /// <summary>
     /// Hides the base Inn, so reflection and the attributed panels see this property. DirGeneric
-    /// code such as updateToDb reads the base field, which stays unset by it.
+    /// code such as updateToDb reads the base field, which this property keeps in step.
     /// </summary>
     [DirAttrib(typeof(TextBoxInn), "ИНН_1")]
     public new string Inn
     {
-      get { return inn; }
-      set { inn = value; }
+      get { return base.Inn; }
+      set { inn = value; base.Inn = value; }
     }
     #endregion
 
