@@ -158,6 +158,11 @@ namespace WpfFormsLib.classes.nabivalka
                     this.panelOK.OkButtonEnable = true;
                 }
             }
+            else
+            {
+                this.piSelected = null;
+                this.panelOK.OkButtonEnable = false;
+            }
         }
 
         private void PanelOkCancel_OnOkClick(object obj)
