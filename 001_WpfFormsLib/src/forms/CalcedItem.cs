@@ -29,6 +29,11 @@ namespace WpfFormsLib.forms
             // getSigns also sets canCalcEmpty, so it must run here before calc() is ever called.
             string[] signs = getSigns(Formula1);
             int signIndex = 0;
+            if (Formula1.Length > 0 && signsGlobal.IndexOf(Formula1[0]) >= 0 && signs.Length > 0)
+            {
+                list1.Add(signs[0]);
+                signIndex = 1;
+            }
             foreach (var s in f1)
             {
                 if (s.StartsWith("["))
@@ -141,7 +146,7 @@ namespace WpfFormsLib.forms
                 l.Add(s1);
             // Empty fields may stand for zero only when the formula has no multiplication or
             // division.
-            canCalcEmpty = !l.Contains("*") && !l.Contains("/");
+            canCalcEmpty = !l.Any(x => x.Contains("*") || x.Contains("/"));
             return l.ToArray();
         }
         public ErrorItem calc()
