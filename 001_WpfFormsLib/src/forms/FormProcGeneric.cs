@@ -2494,8 +2494,8 @@ namespace WpfFormsLib.forms
         /// <summary>
         /// Collects formula boxes with AC on from non-excluded pages. It evaluates whatever has
         /// resolved dependencies and loops while some remain unresolved. Any calculation error
-        /// stops the loop. If a pass makes no progress while items stay unresolved, the loop does
-        /// not end.
+        /// stops the loop. If a pass makes no progress while items stay unresolved, the loop ends
+        /// and those items are left uncalculated.
         /// </summary>
         void calcAuto()
         {
@@ -2526,6 +2526,7 @@ namespace WpfFormsLib.forms
             while (true)
             {
                 resolvedBefore = false;
+                bool progress = false;
 
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -2537,6 +2538,7 @@ namespace WpfFormsLib.forms
 
                     if(ci.Resolved)
                     {
+                        progress = true;
                         var erro = ci.calc();
                         if(erro!=null)
                             listErrorsCurr.Add(erro);
@@ -2545,9 +2547,9 @@ namespace WpfFormsLib.forms
                         resolvedBefore = true;
                 }
 
-                // Exits when a pass finds nothing left unresolved, or as soon as any error has
-                // been collected.
-                if (!resolvedBefore || listErrorsCurr.Count > 0)
+                // Exits when a pass finds nothing left unresolved, when a pass calculates nothing,
+                // or as soon as any error has been collected.
+                if (!resolvedBefore || !progress || listErrorsCurr.Count > 0)
                 {
                     break;
                 }
