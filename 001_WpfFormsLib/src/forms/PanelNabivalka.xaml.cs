@@ -532,9 +532,9 @@ namespace WpfFormsLib.forms {
 				if (pmul != null) {
 					setEnabToButtonsByPageProps(pmul);
 					// The page checkbox is synchronised by calling its click handler, which marks
-					// the form as modified. setMody(false) then clears that flag, because only the
+					// the form as modified. setMody then restores the previous flag, because only the
 					// display changed here.
-					if (pmul.IsExcludable) {cbPassPage.Visibility = Visibility.Visible;cbPassPage.IsChecked = pmul.Excluded;cbPassPage_Click(null, null);setMody(false); }
+					if (pmul.IsExcludable) {var wasMody = isMody;cbPassPage.Visibility = Visibility.Visible;cbPassPage.IsChecked = pmul.Excluded;cbPassPage_Click(null, null);setMody(wasMody); }
 					showOneHelper(i, ti);
 					selectMainMul(pmul);
 				}
