@@ -305,9 +305,9 @@ public class RowRosstat {
     public RSCell? getCellByColName(string colName) {
         RSCell? ce = null;
         processCells(c => {
-            // Leading and trailing spaces and zeros are trimmed from the stored name, so "03"
+            // Spaces are trimmed and leading zeros dropped from the stored name, so "03"
             // matches "3"; the first match wins.
-            if (c.ColName.Trim(" 0".ToCharArray()) == colName && ce.HasValue == false) {
+            if (c.ColName.Trim().TrimStart('0') == colName && ce.HasValue == false) {
                 ce = c;
             }
         });
