@@ -68,14 +68,14 @@ public class VldInfo {
     public static VldInfo create(TextBox1 cbr) {
         if (string.IsNullOrWhiteSpace(cbr.Descr)) return null;
         string[] arr = cbr.Descr.Split('♣');
-        // A single part means no validation rule, so nothing is created.
-        if (arr.Length == 1) {
+        // Fewer than three parts means no validation rule, so nothing is created.
+        if (arr.Length < 3) {
             //это была сортировка
             return null;
             }
         //←	$<>$
         string s1 = arr[1].Trim();
-        // Throws IndexOutOfRangeException when Descr has exactly two parts.
+        // The rule text is the third part.
         string s2 = arr[2].Trim();
         bool valid = s1 == "4" || s1 == "5";
         if (valid == false) return null;
