@@ -388,15 +388,15 @@ namespace WpfFormsLib.forms {
 		}
 
 		/// <summary>
-		/// Splits a full name on single spaces. At least two words are expected: a one-word name
-		/// throws on ar[1], and any fourth or later word is dropped.
+		/// Splits a full name on spaces, ignoring repeated ones. A one-word name writes only the
+		/// surname, and any fourth or later word is dropped.
 		/// </summary>
 		protected void writeFioTag(XmlTextWriter w, string naimOrg) {
 			if (string.IsNullOrWhiteSpace(naimOrg)) return;
-			var ar = naimOrg.Split(' ');
+			var ar = naimOrg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			start(w, "ФИО");
 			attr(w,ID_FAM_PODPIS, ar[0]);
-			attr(w, ID_IMA_PODPIS, ar[1]);
+			if(ar.Length>1) attr(w, ID_IMA_PODPIS, ar[1]);
 			if(ar.Length==3) attr(w, ID_OTCH_PODPIS, ar[2]);
 			end(w);
 		}
