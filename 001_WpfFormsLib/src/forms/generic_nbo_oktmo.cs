@@ -123,6 +123,9 @@ namespace WpfFormsLib.forms {
 						}
 					} else {
 						PanelMul panFirstParent=getParentWithId(vals[0] as UIElement, ID_PARENT_OKTMO_MUL);
+						// A tab still attached loses its code first, so the parent's cleanup does
+						// not take it along with the parent.
+						if(ti.Parent!=null) setOktmoLabel(panelChild, "");
 						// The deletion here runs afterDeletePanel, which removes any remaining
 						// tabs that carry this code.
 						deletePanels(new List<PanelMul>{panFirstParent}, false);
