@@ -666,10 +666,11 @@ namespace WpfFormsLib.forms
                     if (ex is ExceptionNotEnough) continue;
 
                     // c1 may be null here if the constructor itself threw.
-                    string msg = string.Format("Ошибка обработки контроля [{0}] ({1}): {2}. Рекомендуется отключить контроль", c1.Id, c1.NameRule, ex.Message);
-                    Hyperlink hlDisclose = getHyperToDisclose(c1);
+                    string msg = string.Format("Ошибка обработки контроля [{0}] ({1}): {2}. Рекомендуется отключить контроль", c1 != null ? c1.Id : getAtr(nc, "id"), c1 != null ? c1.NameRule : getAtr(nc, "name"), ex.Message);
+                    Hyperlink hlDisclose = c1 != null ? getHyperToDisclose(c1) : null;
                     Hyperlink hlDontUse = getHyperDontUse();
-                    ErrorItem err = ErrorItem.create(null, new object[] { msg, hlDisclose, " ", hlDontUse });
+                    object[] items = c1 != null ? new object[] { msg, hlDisclose, " ", hlDontUse } : new object[] { msg, " ", hlDontUse };
+                    ErrorItem err = ErrorItem.create(null, items);
                     err.Foreground = Brushes.Red;
                     listErrors.Add(err);
                 }
