@@ -158,6 +158,10 @@ namespace WpfFormsRes.forms.fns.buhotch
 				razdId = CELEV_FIN;
 				bl31 = "1";
 			}
+            var pan3 = findFirstPanelMulById(pageBl, razdId);
+            setCustomValuesToForm(pan3, "sum13a" + bl31, getStringFromDouble(calcChildsByNumber(pan3, 3)));
+            setCustomValuesToForm(pan3, "sum13b" + bl31, getStringFromDouble(calcChildsByNumber(pan3, 4)));
+            setCustomValuesToForm(pan3, "sum13c" + bl31, getStringFromDouble(calcChildsByNumber(pan3, 5)));
             var itog41 = calcBlock(pageBl, "ДолгосрОбяз", 4);
             var itog51 = calcBlock(pageBl, "КраткосрОбяз", 5);
 
@@ -551,7 +555,7 @@ namespace WpfFormsRes.forms.fns.buhotch
 		{
 			// Switching between capital and reserves and target funding keeps exactly one of them
 			// active. The sibling with the other tag, under the nearest parent panel, gets the
-			// opposite of p's state before the flip. The base handler is not called for these two
+			// opposite of p's state, which the callers have already flipped. The base handler is not called for these two
 			// panels.
 			if (p.TagName == CELEV_FIN || p.TagName == KAP_RES)
 			{
