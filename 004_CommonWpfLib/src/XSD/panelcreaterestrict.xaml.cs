@@ -272,11 +272,13 @@ namespace CommonWpfLib.XSD
     private void cbMaxLen_Click(object sender, RoutedEventArgs e)
     {
       tbMaxLen.IsEnabled = (sender as CheckBox).IsChecked == true;
+      refreshRes();
     }
 
     private void cbLen_Click(object sender, RoutedEventArgs e)
     {
       tbLen.IsEnabled = (sender as CheckBox).IsChecked == true;
+      refreshRes();
     }
 
     private void tbLen_TextChanged(object sender, TextChangedEventArgs e)
@@ -309,6 +311,7 @@ namespace CommonWpfLib.XSD
     private void cbReal_Click(object sender, RoutedEventArgs e)
     {
       tbReal.IsEnabled = (sender as CheckBox).IsChecked == true;
+      refreshRes();
     }
     public static void setRestrKpp(TextBox t)
     {
@@ -330,7 +333,7 @@ namespace CommonWpfLib.XSD
 
       cbReal.IsChecked = false;
       cbReal_Click(cbReal, null);
-
+      refreshRes();
     }
     /// <summary>
     /// Appends custom facet types once each, so calling this from every constructor does not grow
