@@ -134,12 +134,14 @@ namespace CommonWpfLib.components
 
         /// <summary>
         /// Merges the cell downward by removing the cell directly under the current span. Nothing
-        /// happens if that slot has no child. If the start cell (r, c) is missing, GetRowSpan
-        /// receives null.
+        /// happens if that slot has no child. If the start cell (r, c) is missing, nothing
+        /// happens either.
         /// </summary>
         public virtual void spanDownAdd(int r, int c)
         {
             Border b = findBorder(r, c);
+            if (b == null)
+                return;
             int rowSpan = GetRowSpan(b);
 
             // надо найти нижний borders для удаления
@@ -191,7 +193,8 @@ namespace CommonWpfLib.components
             });
 
             Border bActive = findBorder(r, c);
-            bActive.BorderBrush = brActive;
+            if (bActive != null)
+                bActive.BorderBrush = brActive;
         }
 
         public List<Border> SelectedBorders
