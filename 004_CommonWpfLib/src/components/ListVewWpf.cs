@@ -290,7 +290,7 @@ namespace CommonWpfLib.components
 
         /// <summary>
         /// Headers built by addColHeader already subscribe hea_Click. Calling this for them
-        /// subscribes twice, so one click toggles twice.
+        /// keeps a single subscription, so one click toggles once.
         /// </summary>
         public void setColsClickers()
         {
@@ -307,6 +307,8 @@ namespace CommonWpfLib.components
             // Plain string headers, such as those from getGridSimple, get no handler.
             if (gvc.Header is GridViewColumnHeader)
             {
+                (gvc.Header as GridViewColumnHeader).Click -=
+                    new RoutedEventHandler(hea_Click);
                 (gvc.Header as GridViewColumnHeader).Click +=
                     new RoutedEventHandler(hea_Click);
             }
