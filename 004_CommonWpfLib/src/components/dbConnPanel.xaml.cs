@@ -102,10 +102,9 @@ namespace CommonWpfLib.components
             else
             {
                 format = "data source={0}; Integrated Security=sspi";
-                // The database name is formatted in first, so only {0} remains for the host;
-                // braces typed in the name would break the second Format call.
-                if (isDBName) format += String.Format("; initial catalog={0}", tbDBname.Text);
-                tbConnStr.Text = String.Format(format, tbHost.Text);
+                // The database name is passed as {1}, so braces typed in it are kept as text.
+                if (isDBName) format += "; initial catalog={1}";
+                tbConnStr.Text = String.Format(format, tbHost.Text, tbDBname.Text);
             }
             // Only an empty host disables Connect; login and password may be blank.
             btnConnect.IsEnabled = !String.IsNullOrWhiteSpace(tbHost.Text);
