@@ -92,6 +92,7 @@ namespace CommonWpfLib.components.gridsort {
 			// The selection is dropped because its index may now point to another row or to
 			// nothing.
 			rowCurr = rowCurr0;
+			rowLastNonHeader = -1;
 		}
 		public List<object> List {
 			get {
@@ -358,6 +359,7 @@ namespace CommonWpfLib.components.gridsort {
 		}
 		public void clearRowCurrent() {
 			rowCurr = rowCurr0;
+			rowLastNonHeader = -1;
 			// No row has index -10, so all data rows get their normal colours back and the header
 			// is left unchanged.
 			light(-10);
@@ -405,7 +407,7 @@ namespace CommonWpfLib.components.gridsort {
 					var dt = DateTime.Now;
 					var diff = dt - lastDateClick;
 					var diff1 = diff.Value.TotalMilliseconds;
-					lastDateClick = null;
+					lastDateClick = diff1 < 1000 ? (DateTime?)null : dt;
 					if (diff1 < 1000 && MouseDoubleClick != null) {
 						MouseDoubleClick(rowCurr);
 					}
