@@ -38,8 +38,9 @@ namespace CommonWpfLib.forms
             PaginatorFromTabControl paginator2 = new PaginatorFromTabControl(tc, new Size(500,500),72);
             writer.Write(paginator2);
             docView1.Document = xpsDocument.GetFixedDocumentSequence();
-            // The page sequence is taken from the package before it is closed.
-            xpsDocument.Close();
+            // The viewer loads pages from the package as they are shown, so it is closed with the
+            // window.
+            Closed += (s, e) => xpsDocument.Close();
         }
 
 
@@ -64,7 +65,7 @@ namespace CommonWpfLib.forms
             writer.Write(paginator);
              log("загружаем на просмотр xpsDocument.GetFixedDocumentSequence()");
             docView1.Document = xpsDocument.GetFixedDocumentSequence();
-            xpsDocument.Close();
+            Closed += (s, e) => xpsDocument.Close();
              log("выходим");
         }
     }
