@@ -48,10 +48,12 @@ namespace CommonWpfLib.forms
                 {
                     XmlWriterSettings set = new XmlWriterSettings();
                     set.Indent = true;
-                    // The writer is not disposed here, so the saved file may be incomplete until
-                    // the writer is flushed or collected.
-                    XmlWriter wr = XmlWriter.Create(filename, set);
-                    System.Windows.Markup.XamlWriter.Save(fe, wr);
+                    // The writer is disposed here, so the saved file is complete before the
+                    // message is shown.
+                    using (XmlWriter wr = XmlWriter.Create(filename, set))
+                    {
+                        System.Windows.Markup.XamlWriter.Save(fe, wr);
+                    }
                     MessageBox.Show("сохранено: " + filename);
                 }
             }
