@@ -295,7 +295,7 @@ namespace CommonWpfLib.rapid
       // gives a null border here.
       BorderEx border = e.Source as BorderEx;
 
-      FrameworkElement fe = border.SelectedTextBlockEx;      
+      FrameworkElement fe = border != null ? border.SelectedTextBlockEx : null;
 
       if (e.Source is Run)
         {
