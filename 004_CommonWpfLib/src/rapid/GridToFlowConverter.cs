@@ -67,9 +67,9 @@ namespace CommonWpfLib.rapid
                     else
                     {
                         TableCell cell = createCellFromBordersChild(border);
-                        // Children other than TextBlock or GridEx yield no cell, so the row simply
-                        // gets one fewer cell.
-                        if (cell == null) continue;
+                        // Children other than TextBlock or GridEx yield an empty cell with the same
+                        // spans, so the following cells keep their columns.
+                        if (cell == null) cell = new TableCell { ColumnSpan = Grid.GetColumnSpan(border), RowSpan = Grid.GetRowSpan(border) };
                         row.Cells.Add(cell);
                     }
                 }
