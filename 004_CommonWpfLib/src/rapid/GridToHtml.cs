@@ -123,7 +123,7 @@ namespace CommonWpfLib.rapid
                     for (int j=0; j<nodes.Count; j++)
                     {
                         XmlNode node = nodes[j];
-                        getOnePage(writer, stack, node, j==nodes.Count-1);                        
+                        getOnePage(writer, stack, node, j==nodes.Count-1 && i == tabControl1.Items.Count - 1);                        
                     }
                 }
                 else getOnePage(writer, stack, docSource, i == tabControl1.Items.Count - 1);
@@ -222,6 +222,7 @@ namespace CommonWpfLib.rapid
             // Left alignment writes no align attribute.
             if(horAlign != "left")
                 sb2.AppendFormat(" align=\"{0}\"", horAlign);
+            sb2.Append(">");
             return sb2.ToString();
         }
 
