@@ -110,7 +110,7 @@ namespace CommonWpfLib.rapid.forms
             {
                 var element0 = farr[0];
 
-                if (element0 is TextBlock)
+                if (element0 is TextBlockEx)
                 {
                     this.loading = true;
                     TextBlockEx block = element0 as TextBlockEx;
