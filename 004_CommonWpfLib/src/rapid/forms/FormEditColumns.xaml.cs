@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using CommonWpfLib.rapid2;
@@ -128,15 +129,15 @@ namespace CommonWpfLib.rapid.forms
                     str = "1*";
                 if (str.Contains("*"))
                 {
-                    // Dots become commas and the text is parsed with the current culture, so
-                    // "2.5*" gives 2.5 star only where a comma is the decimal separator.
+                    // Commas become dots and the text is parsed with the invariant culture, so
+                    // "2.5*" and "2,5*" both give 2.5 star.
                     // Non-numeric text throws FormatException.
-                    double d = double.Parse(str.Replace(".", ",").Replace("*", ""));
+                    double d = double.Parse(str.Replace(",", ".").Replace("*", ""), CultureInfo.InvariantCulture);
                     grid.Columns[i].Width = new GridLength(d, GridUnitType.Star);
                 }
                 else
                 {
-                    double d = double.Parse(str.Replace(".", ","));
+                    double d = double.Parse(str.Replace(",", "."), CultureInfo.InvariantCulture);
                     grid.Columns[i].Width = new GridLength(d, GridUnitType.Pixel);
                 }
             }
@@ -167,7 +168,7 @@ namespace CommonWpfLib.rapid.forms
             if (!DialogWpf.Ask("Сбросить ширины колонок?"))
                 return;
 
-            // Only bare TextBoxes are set to "*". Other children are left unchanged.
+            // Bare TextBoxes and the TextBoxes in tagged column panels are set to "*".
             foreach (UIElement ui in wrap1.Children)
             {
                 setChildToDefault(ui);
@@ -178,6 +179,8 @@ namespace CommonWpfLib.rapid.forms
         {
             if (ui is TextBox)
                 (ui as TextBox).Text = "*";
+            else if (ui is StackPanel && (ui as StackPanel).Tag != null)
+                setChildToDefault((ui as StackPanel).Children[1]);
         }
     }
 }
