@@ -167,13 +167,13 @@ namespace CommonWpfLib.rapid.functions
 
             if (r)
             {
-                // The chosen branch is resolved through FindXPathValue and returned as a plain
-                // string, not a ParamInfo.
-                return (list[1] as ParamInfo).FindXPathValue(this.CurrentNode);
+                // The chosen branch is resolved through FindXPathValue and returned as a literal
+                // "param" ParamInfo.
+                return createResult((list[1] as ParamInfo).FindXPathValue(this.CurrentNode));
             }
             else
             {
-                return (list[2] as ParamInfo).FindXPathValue(this.CurrentNode);
+                return createResult((list[2] as ParamInfo).FindXPathValue(this.CurrentNode));
             }
         }
     }
@@ -226,7 +226,7 @@ namespace CommonWpfLib.rapid.functions
                 result += val;
             }
 
-            return new ParamInfo() { Value = result.ToString() };
+            return new ParamInfo() { Value = result.ToString(), NodeType = PARAM };
         }
     }
 
