@@ -989,7 +989,9 @@ namespace CommonWpfLib.rapid2
         /// </summary>
         public string getHtmlContent(XmlNode activeNode,Dictionary<string,object> map)
         {
-            string s = Text;
+            string s = this.Child is RichTextBoxEx
+                ? new TextRange((this.Child as RichTextBoxEx).Document.ContentStart, (this.Child as RichTextBoxEx).Document.ContentEnd).Text
+                : Text;
             if (this.Child is TextBlock2)
             {
                 s = (this.Child as TextBlock2).getHtmlContent(activeNode,map);
