@@ -37,9 +37,9 @@ namespace CommonWpfLib.rapid2
         // записать только свойства
         public void WriteOwnPropsToXmlWriter(XmlTextWriter w)
         {
-            // Text is null, so no Text attribute is written. This goes through the black-default
-            // overload, so this object's own Foreground is not what gets written.
-            this.WriteToXmlWriter(w: w, text: null, fontSize: FontSize, fontStyle: FontStyle, fontWeight: FontWeight, fontFamily: FontFamily, textDecorations: TextDecorations, cellInfo: null);
+            // Text is null, so no Text attribute is written. This object's own Foreground is
+            // written, or black when it is not set.
+            this.WriteToXmlWriter(w: w, text: null, fontSize: FontSize, fontStyle: FontStyle, fontWeight: FontWeight, fontFamily: FontFamily, textDecorations: TextDecorations, cellInfo: null, foreground: Foreground ?? Brushes.Black);
         }
 
         public void WriteToXmlWriter(System.Xml.XmlTextWriter w, string text, double fontSize, FontStyle fontStyle, FontWeight fontWeight, FontFamily fontFamily, TextDecorationCollection textDecorations, CellInfo cellInfo, Brush foreground)
