@@ -1236,10 +1236,11 @@ namespace CommonWpfLib.rapid2
             
             // htmlWides is filled only when there are no auto columns. getWidthValueByColumnIndex
             // reads it, so that call needs this one to have run before it.
+            calcIfHasAutoColumns();
             if (!HasAutoColumns) htmlWides = getHtmlWides();
             
            double possibleWidth = getPossibleActual();
-            string strWidth = isFullWidth?"100%":possibleWidth.ToString() + "px";
+            string strWidth = isFullWidth?"100%":possibleWidth.ToString(System.Globalization.CultureInfo.InvariantCulture) + "px";
             
             string begin = string.Format("<table border='1' width='{0}' >", strWidth);
             // With auto columns the table gets no width at all, so the content decides the sizes.
