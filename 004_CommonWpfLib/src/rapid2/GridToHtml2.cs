@@ -196,8 +196,13 @@ namespace CommonWpfLib.rapid2
                 XmlNodeList nl;
 
                 if (ci.AbsolutePath) nl = docSource.SelectNodes(ci.xPath);
-                else
+                else if (startNode != null)
                     nl = startNode.SelectNodes(ci.xPath);
+                else
+                {
+                    sbErr.AppendLine("Не найден контекстный узел для пути: " + ci.xPath);
+                    return;
+                }
 
                 foreach (XmlNode node in nl)
                 {
