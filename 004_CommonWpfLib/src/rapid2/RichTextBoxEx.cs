@@ -77,8 +77,7 @@ namespace CommonWpfLib.rapid2
         }
 
         /// <summary>
-        /// Each block is cast to Paragraph. A non-paragraph block passes null to writeOneBlock,
-        /// which then throws.
+        /// Each block is cast to Paragraph. A non-paragraph block is skipped and not written.
         /// </summary>
         public void write(XmlTextWriter w)
         {
@@ -89,6 +88,8 @@ namespace CommonWpfLib.rapid2
             {
                 Type tp = b.GetType();
                 Paragraph p = b as Paragraph;
+                if (p == null)
+                    continue;
 
                 writeOneBlock(p, w);
             }
@@ -159,8 +160,9 @@ namespace CommonWpfLib.rapid2
             paragraph.Inlines.Add(run2);
 
 
-            // The same paragraph is added back to the Blocks it already belongs to.
-            rtbx.Document.Blocks.Add(paragraph);
+            // The paragraph is added only if it does not already belong to the Blocks.
+            if (!rtbx.Document.Blocks.Contains(paragraph))
+                rtbx.Document.Blocks.Add(paragraph);
 
 
             return rtbx;
