@@ -217,7 +217,7 @@ namespace CommonWpfLib.rapid2
 
         /// <summary>
         /// Every inline is wrapped in its own span. A LineBreak becomes "&lt;span&gt;&lt;br
-        /// /&gt;&lt;/span&gt;". The run text is added without HTML escaping.
+        /// /&gt;&lt;/span&gt;". The run text is added HTML-encoded.
         /// </summary>
         private string getHtmlFromInline(XmlNode activeNode, Inline inl, Dictionary<string, object> map)
         {
@@ -236,7 +236,7 @@ namespace CommonWpfLib.rapid2
                 {
                     text = NodeCalculator.Calculate(activeNode, ci,map);
                 }
-                sb.Append(text);
+                sb.Append(System.Net.WebUtility.HtmlEncode(text));
             }
             sb.AppendLine("</span>");
             return sb.ToString();
