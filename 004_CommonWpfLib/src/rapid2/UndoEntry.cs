@@ -213,13 +213,12 @@ namespace CommonWpfLib.rapid2
 
         /// <summary>
         /// Drops every entry after undoIndex, which discards the redo history. For example, 5
-        /// entries at index 2 leave 3. Nothing is dropped when the index is -1 or already at the
-        /// last entry.
+        /// entries at index 2 leave 3. Every entry is dropped when the index is -1; nothing is
+        /// dropped when it is already at the last entry.
         /// </summary>
         public static void clearExeccEntriesIfNeeded(int undoIndex,List<UndoEntry> undoList)
         {
-            if (undoIndex != -1)
-                if (undoIndex != undoList.Count - 1)
+            if (undoIndex < undoList.Count - 1)
                 {
                     int start = undoIndex + 1;
                     int len = undoList.Count-(undoIndex+1);
@@ -338,6 +337,12 @@ namespace CommonWpfLib.rapid2
 
         public void redo()
         {
+            if (undoIndex + redoStep > undoList.Count - 1)
+            {
+                if (btnRedo != null)
+                    btnRedo.IsEnabled = false;
+                return;
+            }
             undoIndex+= redoStep;
             redoStep = 1;
             
