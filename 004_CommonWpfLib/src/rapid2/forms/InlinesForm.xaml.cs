@@ -278,7 +278,7 @@ namespace CommonWpfLib.rapid2.forms {
 		public bool IsOnlyOneSimpleInline {
 			get { 
 				if( TextBlocksCount>1)return false;
-				TextBlock2 tb2 = getFirstTextBlock2(); 
+				TextBlock2 tb2 = findLastTextBlock2(); 
 				bool isSimple = !tb2.CellInfo.Thick.HasValue && !tb2.SubscribeText && !tb2.SupperText;
 				return isSimple;
 			}
@@ -567,16 +567,17 @@ namespace CommonWpfLib.rapid2.forms {
 		}
 
 		/// <summary>
-		/// Each snapshot stores one entry per element: the font properties for a text segment, or
-		/// an empty string for a line break. Data bindings and sub/superscript/border flags are not
-		/// part of the snapshot.
+		/// Each snapshot stores one entry per element: the font properties, CellInfo (data binding
+		/// and border) and sub/superscript flags for a text segment, or an empty string for a line
+		/// break.
 		/// </summary>
 		private void addToUndo() {
 			ArrayList arr = new ArrayList();
 			foreach (Border b in stackPanel1.Children) {
 				if (b.Child is TextBlock2) {
-					FontProps2 fp2 = (b.Child as TextBlock2).getFontProps2Object();
-					arr.Add(fp2);
+					TextBlock2 seg = b.Child as TextBlock2;
+					FontProps2 fp2 = seg.getFontProps2Object();
+					arr.Add(new object[] { fp2, seg.CellInfo, seg.SubscribeText, seg.SupperText });
 				}
 				else arr.Add("");
 			}
@@ -589,17 +590,24 @@ namespace CommonWpfLib.rapid2.forms {
 
 		private void btnUndo_Click(object sender, RoutedEventArgs e) {
 			// Elements are rebuilt from the snapshot alone. Each text segment gets a fresh
-			// TextBlock2 with setFontProps(..., true), and the current selection refers to the
-			// discarded elements.
+			// TextBlock2 with setFontProps(..., true), and the selection is cleared because it
+			// refers to the discarded elements.
 			ArrayList arr = undoStack.Pop();
+			selectedArr.Clear();
+			setCopyFormatEnability();
 			stackPanel1.Children.Clear();
 			foreach (object o in arr) {
 				UIElement tb;
-				if (o is FontProps2) {
+				if (o is object[]) {
 					tb  = new TextBlock2();
-					FontProps2 fp2 = o as FontProps2;
+					object[] seg = o as object[];
+					FontProps2 fp2 = seg[0] as FontProps2;
 					TextBlock2 tb2 = tb as TextBlock2;
 					tb2.setFontProps(fp2, true);
+					tb2.CellInfo = seg[1] as CellInfo;
+					tb2.Background = tb2.CellInfo.Thick.HasValue ? engine.borderedBackGround : engine.defaultBackGround;
+					if ((bool)seg[2]) tb2.SubscribeText = true;
+					if ((bool)seg[3]) tb2.SupperText = true;
 				} else {
 					tb = labelElement();
 				}
