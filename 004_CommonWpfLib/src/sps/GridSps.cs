@@ -65,7 +65,7 @@ namespace CommonWpfLib.sps {
 
         /// <summary>
         /// Returns an error message, or null on success. All selected cells must be in one row;
-        /// with nothing selected rows is empty and rows[0] throws.
+        /// with nothing selected an error message is returned.
         /// </summary>
         public string insertRow(bool up) {            
             BorderSps[] borders = getSelectedBorders();
@@ -74,6 +74,7 @@ namespace CommonWpfLib.sps {
                 int r = Grid.GetRow(brdSps);
                 if (!rows.Contains(r)) rows.Add(r);
             }
+            if (rows.Count == 0) return "Не выбрана ни одна ячейка!";
             if (rows.Count > 1) return "Выбраны ячейки в больше чем одном ряду!";
 
             insertRow(up, rows[0]);
