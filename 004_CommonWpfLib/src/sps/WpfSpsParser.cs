@@ -164,7 +164,7 @@ namespace CommonWpfLib.sps
             if (System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl))
                 {
                 TextBlock tbb1 = rtbSender.Tag as TextBlock;
-                copyInlines((rtbSender.Document.Blocks.FirstBlock as Paragraph).Inlines, tbb1.Inlines);
+                if (tbb1 != null) copyInlines((rtbSender.Document.Blocks.FirstBlock as Paragraph).Inlines, tbb1.Inlines);
                 e.Handled = true;
                 rtbSender.IsEnabled = false;
                 }
