@@ -445,7 +445,15 @@ namespace CommonWpfLib.utils
 		private static bool bindCertToKeyMedia1(System.Security.Cryptography.X509Certificates.X509Certificate2 cert)
 		{
 			System.Security.Cryptography.X509Certificates.X509Store store2 = new System.Security.Cryptography.X509Certificates.X509Store(System.Security.Cryptography.X509Certificates.StoreName.My, System.Security.Cryptography.X509Certificates.StoreLocation.LocalMachine);
-			store2.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadWrite);
+			try
+			{
+				store2.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadWrite);
+			}
+			catch(Exception ex)
+			{
+				tell("Не удалось открыть хранилище Личные на запись: "+ex.Message);
+				return false;
+			}
 			System.Security.Cryptography.X509Certificates.X509Certificate2Collection coll = store2.Certificates.Find(System.Security.Cryptography.X509Certificates.X509FindType.FindByThumbprint, cert.Thumbprint, false);
 			System.Security.Cryptography.X509Certificates.X509Certificate2 sert;
 			if(coll.Count==0) 
@@ -494,7 +502,7 @@ namespace CommonWpfLib.utils
 			// changed while src.Inlines is being enumerated.
 			foreach(Inline inl in src.Inlines)
 			{
-				Inline c=inl;
+				Inline c=getInlineFromXaml(XamlWriter.Save(inl));
 				inl2.Add(c);
 			}
 			foreach(Inline c in inl2)
@@ -581,13 +589,14 @@ namespace CommonWpfLib.utils
 
 		public static System.Drawing.Bitmap GetBitmapFromBitmapSource(BitmapSource source)
 	    {
+	        if(source.Format!=PixelFormats.Pbgra32) source = new FormatConvertedBitmap(source, PixelFormats.Pbgra32, null, 0);
 	        var bmp = new System.Drawing.Bitmap(source.PixelWidth, source.PixelHeight, System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
 	        System.Drawing.Imaging.BitmapData data = bmp.LockBits(
 	            new System.Drawing.Rectangle(System.Drawing.Point.Empty, bmp.Size),
 	            System.Drawing.Imaging.ImageLockMode.WriteOnly,
 	            System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
-	        // Int32Rect.Empty copies the whole source. The pixels are written as premultiplied
-	        // 32-bit ARGB and are not converted first; the buffer size is height times stride.
+	        // Int32Rect.Empty copies the whole source. The pixels were converted to Pbgra32 above,
+	        // which matches premultiplied 32-bit ARGB; the buffer size is height times stride.
 	        source.CopyPixels(Int32Rect.Empty, data.Scan0, data.Height * data.Stride, data.Stride);
 	        bmp.UnlockBits(data);
 	        return bmp;
