@@ -65,8 +65,9 @@ namespace CommonWpfLib.utils
 
         public static bool Ask(String s)
         {
-            // The caption is the name of the assembly that defines the main window's type.
-            string caption = Application.Current.MainWindow.GetType().Assembly.GetName().Name;
+            // The caption is the name of the assembly that defines the main window's type, or empty
+            // when there is no WPF Application.
+            string caption = (Application.Current == null) ? "" : Application.Current.MainWindow.GetType().Assembly.GetName().Name;
             MessageBoxResult r = MessageBox.Show(s, caption, MessageBoxButton.YesNo, MessageBoxImage.Asterisk);
             return r == MessageBoxResult.Yes;
         }
