@@ -25,10 +25,6 @@ namespace CommonWpfLib.utils {
                     tc.BorderBrush = Brushes.Black;
                     tc.BorderThickness = new Thickness(0, 0, 1, 1);
                     tc.Padding = new Thickness(2);
-                    if (ii == 10)
-                    {                                                
-                        ((Run)((Paragraph)tc.Blocks.FirstBlock).Inlines.FirstInline).Text = "aaaabbbbccccddddeeeeffffgggghhhhiiiijjjjkkkkllllmmmmnnnnoooopppprrrrssssttttuuuu";
-                    }
                     
                     ii++;
                 }
