@@ -156,6 +156,9 @@ namespace CommonWpfLib.utils.check
         {
             if (change1 != null)
                 change1(sender as TextBox, tb1.Text);
+            var c = change;
+            if (c != null)
+                c(this);
         }
     }
 }
