@@ -341,13 +341,12 @@ namespace CommonWpfLib.utils.excel
            int visRows = this.visRows();
             for(int i=0;i<vis+1;i++)
             {
-                // ind is the physical column that shows logical column i; negative values have
-                // nothing to receive a width.
-                int ind = i - ind1;
-                if (ind >= 0 && i <= this.listTipWides.Count - 1)
+                // ind is the logical column shown by physical column i.
+                int ind = i + ind1;
+                if (i < this.grid1.ColumnDefinitions.Count && ind <= this.listTipWides.Count - 1)
                 {
-                    this.gridTop.ColumnDefinitions[ind].Width = this.listTipWides[i];
-                    this.grid1.ColumnDefinitions[ind].Width = this.listTipWides[i];
+                    this.gridTop.ColumnDefinitions[i].Width = this.listTipWides[ind];
+                    this.grid1.ColumnDefinitions[i].Width = this.listTipWides[ind];
                 }
                 var key = "0," + i.ToString();
                 if (this.mapColsIndices.ContainsKey(key))
@@ -464,7 +463,7 @@ namespace CommonWpfLib.utils.excel
             {
                 var tw = gridTop.ColumnDefinitions[i].Width ;
                 this.grid1.ColumnDefinitions[i].Width = tw;
-                if (i < sInd)
+                if (sInd + i < 0)
                     continue;
                 if (sInd + i > this.listTipWides.Count - 1)
                     continue;
