@@ -69,6 +69,7 @@ namespace CommonWpfLib.utils.html
                     // A tag is recognised only when '>' arrives; the tag text runs from the last
                     // '<' to here.
                     int ii = s.LastIndexOf("<");
+                    if (ii < 0) continue;
                     string tagName = s.Substring(ii);
                     int ii2 = tagName.IndexOf(" ");
                     string tagAttribs = "";
@@ -186,16 +187,18 @@ namespace CommonWpfLib.utils.html
                             gInfo1.CurrCol -= cs - 1;
                         }
 
-                        if (rs > 1) {
-                            // Recorded so later rows can skip the columns this cell covers below
-                            // it.
-                            gInfo1.addRowSpanInfo(parent.RowDefinitions.Count - 1, rs, gInfo1.CurrCol, cs);
-                        }
-
                         int k1 = parent.RowDefinitions.Count-1;
                         // Shift past columns held by rowspans from earlier rows, so cells do not
                         // overlap.
                         int jumpToNextCol = gInfo1.getJumpValue(k1, gInfo1.CurrCol);
+                        int jumpMore;
+                        while (jumpToNextCol > 0 && (jumpMore = gInfo1.getJumpValue(k1, gInfo1.CurrCol + jumpToNextCol)) > 0) jumpToNextCol += jumpMore;
+
+                        if (rs > 1) {
+                            // Recorded so later rows can skip the columns this cell covers below
+                            // it.
+                            gInfo1.addRowSpanInfo(parent.RowDefinitions.Count - 1, rs, gInfo1.CurrCol + jumpToNextCol, cs);
+                        }
                         Grid.SetColumn(b, gInfo1.CurrCol + jumpToNextCol);
                         if (cs > 1) Grid.SetColumnSpan(b, cs);
                         if (rs > 1) Grid.SetRowSpan(b, rs);
