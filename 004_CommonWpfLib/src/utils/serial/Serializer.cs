@@ -162,9 +162,9 @@ namespace CommonWpfLib.utils.serial
             }
             else if (ui1 is System.Windows.Controls.Primitives.Selector)
             {
-                // Each item is cast to UIElement by the foreach, so the items must all be
-                // UIElements.
-                foreach (UIElement gri in (ui1 as System.Windows.Controls.Primitives.Selector).Items)
+                // Each item is passed on as an object, so items may be UIElements, strings or
+                // data objects.
+                foreach (object gri in (ui1 as System.Windows.Controls.Primitives.Selector).Items)
                 {
                     ser(w, gri);
                 }
