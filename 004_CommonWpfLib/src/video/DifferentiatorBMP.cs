@@ -321,14 +321,17 @@ namespace CommonWpfLib.video {
                     rate = 0;
                 }
                 deleg.Invoke(b2, bmpNew, pureWorkFile, rate, n);
+                if (bmpNew != null) bmpNew.Dispose();
 
                 // Each image is compared with the one before it, not with the first image.
+                b1.Dispose();
                 b1 = b2;
                 if (progr != null) progr.Invoke(n, listOfPics.Length - 1);
                 // Checked after the callback, so the frame just handled is complete before
                 // stopping.
-                if (mustStop) return;
+                if (mustStop) { b1.Dispose(); return; }
             }
+            b1.Dispose();
         }
 
         /// <summary>
@@ -379,10 +382,10 @@ namespace CommonWpfLib.video {
                 } else {
                     log(String.Format("разница этого кадра к предыдущему: {0}", rate));
                     // A change covering at least 70% of the frame is stored as the whole new image
-                    // and recorded as a key frame. The rectangle is carried over in Tag because
-                    // writeFileToStream reads it from there.
+                    // and recorded as a key frame. The full-frame rectangle is put in Tag because
+                    // it is read from there and passed to writeFileToStream.
                     if (rate >= DifferentiatorBMP.MAX_AREA) {
-                        Rectangle rect = (Rectangle)bmpNew.Tag;
+                        Rectangle rect = new Rectangle(0, 0, b2.Width, b2.Height);
                         bmpNew = b2;
                         bmpNew.Tag = rect;
                         primOffsets.Add(bw.BaseStream.Position);
