@@ -421,11 +421,18 @@ namespace CommonWpfLib.video
                 // with the process if the window closes.
                 new Thread(() =>
                 {
+                    try
+                    {
                     string s1 = differ1.createVideo(videoFile, srr, doc);
                     showProgr(0, 100);//пустым чтобы спрятать бар с заголовком
                     // A null result from createVideo is reported as stopped by the user.
                     if (s1 == null) s1 = "Прервано пользователем";
                     System.Windows.MessageBox.Show("готово. " + s1);
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Windows.MessageBox.Show(ex.ToString());
+                    }
                 }) { IsBackground = true }.Start();
 
             }
@@ -525,8 +532,8 @@ namespace CommonWpfLib.video
 
         private void btnStopCreating_Click(object sender, RoutedEventArgs e)
         {
-            // Sets the flag on the playback instance, not on differ1 that builds the video.
-            differ.mustStop = true;
+            // Sets the flag on differ1, the instance that builds the video.
+            if (differ1 != null) differ1.mustStop = true;
         }
 
         private void btnPlayFrame_Click(object sender, RoutedEventArgs e)
