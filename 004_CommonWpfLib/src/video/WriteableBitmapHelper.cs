@@ -90,18 +90,18 @@ namespace CommonWpfLib.video
             int width1 = wb.PixelWidth;
             int height11 = wb.PixelHeight;
             
-            Int32Rect rect = new Int32Rect(0, 0, width1, height11);
-            // A fresh zeroed buffer covers the whole bitmap, so every other pixel becomes zero.
-            byte[] pixels1 = new byte[width1 * height11 * wb.Format.BitsPerPixel / 8];
-            int stride = wb.PixelWidth * (wb.Format.BitsPerPixel / 8);
+            Int32Rect rect = new Int32Rect(x, y, 1, 1);
+            // A one-pixel buffer covers only the target pixel, so every other pixel keeps its content.
+            byte[] pixels1 = new byte[wb.Format.BitsPerPixel / 8];
+            int stride = wb.Format.BitsPerPixel / 8;
 
-            int shift = (x + y * wb.PixelWidth) * wb.Format.BitsPerPixel / 8;
+            int shift = 0;
             System.Windows.Media.Color col = col1;
             pixels1[shift] = col.B;
             pixels1[shift + 1] = col.G;
             pixels1[shift + 2] = col.R;
-            // Alpha is always 128, whatever col1 carries.
-            pixels1[shift + 3] = 128;
+            // Alpha is taken from col1.
+            pixels1[shift + 3] = col.A;
             wb.WritePixels(rect, pixels1, stride, 0);
         }
 
