@@ -984,14 +984,14 @@ namespace CommonWpfLib.rapid2
 
         /// <summary>
         /// Renders one HTML td. A TextBox2 that has a bound xPath shows the calculated value
-        /// instead of its own text. An empty result is shown as "-". Spans are written only when
-        /// they are greater than 1.
+        /// instead of its own text; text and calculated values are HTML-encoded. An empty result is
+        /// shown as "-". Spans are written only when they are greater than 1.
         /// </summary>
         public string getHtmlContent(XmlNode activeNode,Dictionary<string,object> map)
         {
-            string s = this.Child is RichTextBoxEx
+            string s = System.Net.WebUtility.HtmlEncode(this.Child is RichTextBoxEx
                 ? new TextRange((this.Child as RichTextBoxEx).Document.ContentStart, (this.Child as RichTextBoxEx).Document.ContentEnd).Text
-                : Text;
+                : Text);
             if (this.Child is TextBlock2)
             {
                 s = (this.Child as TextBlock2).getHtmlContent(activeNode,map);
@@ -1001,7 +1001,7 @@ namespace CommonWpfLib.rapid2
                 // CellInfo must not be null here. It comes from the TextBox2 child.
                 if (!string.IsNullOrWhiteSpace(CellInfo.xPath))
                 {
-                    s = NodeCalculator.Calculate(activeNode, CellInfo,map);
+                    s = System.Net.WebUtility.HtmlEncode(NodeCalculator.Calculate(activeNode, CellInfo,map));
                 }   
             }
             else if (this.Child is StackPanel)
