@@ -1,6 +1,6 @@
 <?xml version="1.0" encoding="utf-8"?>
 <!-- Layout template of the PFR form СЗВ-М (format of 21.06.2016), processor pfr_szv_m
-     (002_WpfFormsRes/src/forms/pfr/szv/pfr_szv_m.cs). Every value is the inner text of an element
+     (WpfFormsRes/src/forms/pfr/szv/pfr_szv_m.cs). Every value is the inner text of an element
      panel tagged with the element name; only ЗЛ is clonable. -->
 <root width="900">
  <TabControl.Resources>
