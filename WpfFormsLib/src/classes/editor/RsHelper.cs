@@ -154,8 +154,8 @@ namespace WpfFormsLib.classes.editor
 
         }
         /// <summary>
-        /// Uses XmlNode.InnerText to escape &amp;, &lt; and &gt;. Apostrophes are left as they are,
-        /// while getXmlItem puts values inside single quotes.
+        /// Uses XmlNode.InnerText to escape &amp;, &lt; and &gt;. Apostrophes are left as they are;
+        /// getXmlItem, which puts values inside single quotes, escapes them itself.
         /// </summary>
         public static string XmlEscape(string unescaped)
         {
