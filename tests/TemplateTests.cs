@@ -368,4 +368,50 @@ public class TemplateTests
 		Assert.True(applies("np in (0401, 0404)", "0404"));
 		Assert.False(applies("np in (0401, 0404)", "0402"));
 	}
+
+	/// <summary>One section of rows 1..n (codes with leading zeros when zeros is "0"), one col each.</summary>
+	static List<XmlDocument> section(string zeros, params string[] values)
+	{
+		var d = new XmlDocument();
+		d.LoadXml("<section code='1'>" + string.Concat(values.Select((v, i) => "<row code='" + zeros + (i + 1) + "'><col code='" + zeros + "1'>" + v + "</col></row>")) + "</section>");
+		return new List<XmlDocument> { d };
+	}
+
+	static bool rule(string text, List<XmlDocument> data, List<XmlDocument> old = null)
+	{
+		var doc = new XmlDocument();
+		doc.LoadXml("<control/>");
+		doc.DocumentElement.SetAttribute("rule", text);
+		var h = control(doc.DocumentElement, data, "0401");
+		if (old != null) set(h, "listMatrOld", old);
+		return h.getResult();
+	}
+
+	/// <summary>
+	/// A rule's operators as a control applies them: '/' and '*' from the left, each 'and'/'or' between
+	/// its own pair of comparisons (getBoolChain), and a blank scalar minus a number (Matr.minusWith).
+	/// </summary>
+	[Fact]
+	public void RuleOperatorsApplyInTheirOrder()
+	{
+		var data = section("", "8", "4", "2");
+		Assert.True(rule("{[1][1][1]}/{[1][2][1]}*{[1][3][1]} |=| 4", data));
+		Assert.True(rule("{[1][1][1]} |=| 1 and {[1][1][1]} |=| 2 or {[1][1][1]} |=| 8", data));
+		Assert.False(rule("{[1][1][1]} |=| 1 or {[1][1][1]} |=| 8 and {[1][1][1]} |=| 2", data));
+		var blank = new Matr();
+		blank.MatrInit("");
+		var four = new Matr();
+		four.MatrInit(4.0);
+		Assert.Equal(-4.0, blank.minusWith(four));
+	}
+
+	/// <summary>
+	/// A rule on the previous period ({{...}}) over that period's sections as getRazdelsPrev draws them,
+	/// row and column codes with leading zeros.
+	/// </summary>
+	[Fact]
+	public void PreviousPeriodRowsWithLeadingZerosAreFound()
+	{
+		Assert.True(rule("{{[1][1][1]}} |=| 7", section("", "8"), section("0", "7")));
+	}
 }

@@ -274,7 +274,7 @@ namespace QuaroNia
                     {
                         string numerator = elem.Substring(0, elem.IndexOf("/"));
                         string denominator = elem.Substring(elem.IndexOf("/") + 1);
-                        dbl = Convert.ToDouble(numerator) / Convert.ToDouble(denominator);
+                        dbl = FormProcGeneric.getDouble(numerator, false) / FormProcGeneric.getDouble(denominator, false);
                     }
                     else
                         dbl = FormProcGeneric.getDouble(elem, false);

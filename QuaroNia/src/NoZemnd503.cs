@@ -127,7 +127,7 @@ namespace QuaroNia
         {
           var left = el.Substring(0, el.IndexOf("/"));
           var right = el.Substring(el.IndexOf("/") + 1);
-          d = Convert.ToDouble(left) / Convert.ToDouble(right);
+          d = FormProcGeneric.getDouble(left) / FormProcGeneric.getDouble(right);
         }
         else d = FormProcGeneric.getDouble(el);
         lst.Add(d);
@@ -569,7 +569,7 @@ namespace QuaroNia
         {
           var left = stext.Substring(0, stext.IndexOf("/"));
           var right = stext.Substring(stext.IndexOf("/") + 1);
-          d = Convert.ToDouble(left) / Convert.ToDouble(right);
+          d = FormProcGeneric.getDouble(left) / FormProcGeneric.getDouble(right);
         }
         else d = FormProcGeneric.getDouble(stext);
         lst.Add(d);

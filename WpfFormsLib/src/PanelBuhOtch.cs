@@ -28,8 +28,7 @@ namespace WpfFormsLib
 			Dictionary<int, List<UIElement>> map = CommonHelper.getMapOfRowsSorted(g);
 					
 			List<PanelMul> list = new List<PanelMul>();
-			// Assumes the map keys run 0..Count-1 with no gaps; a missing row index throws
-			// KeyNotFoundException.
+			// The map keys run 0..Count-1 with no gaps.
 			for (int i = 0; i < map.Count; i++)
 			{
 				List<UIElement> ss = map[i];

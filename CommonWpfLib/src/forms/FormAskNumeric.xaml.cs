@@ -36,8 +36,8 @@ namespace CommonWpfLib.forms
         }
 
         /// <summary>
-        /// Parses the trimmed text and throws when it is not an integer. checkText is the place to
-        /// reject such input beforehand.
+        /// Parses the trimmed text; OK accepts only an integer, so after a confirmed dialog this
+        /// does not throw.
         /// </summary>
         public int Number
         {
@@ -70,7 +70,8 @@ namespace CommonWpfLib.forms
             {
                 return;
             }
-            string sCheck = checkText != null ? checkText(textBox1.Text) : null;
+            int n;
+            string sCheck = !Int32.TryParse(textBox1.Text.Trim(), out n) ? "Введите целое число" : checkText != null ? checkText(textBox1.Text) : null;
             if (!String.IsNullOrWhiteSpace(sCheck))
             {
                 MessageBox.Show(sCheck, "Сообщение");

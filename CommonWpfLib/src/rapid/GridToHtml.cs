@@ -261,15 +261,19 @@ namespace CommonWpfLib.rapid
                     string colSpan = brdEx.getColspanString();
                     string rowSpan = brdEx.getRowspanString();
 
-                    res.Add(string.Format("<td style=\"{0}\" {1} {2} >", borderStyleString, colSpan, rowSpan));
                     FrameworkElement[] children = brdEx.getAllChildren();
+                    List<string> childContents = new List<string>();
 
+                    // The children's styles join the cell's style, so the td is written after them.
                     foreach (FrameworkElement child in children)
                     {
-                        string childContent = createCellFromBordersChild(child, relNode, out borderStyleString);
-                        res.Add(childContent);
+                        string childStyle;
+                        childContents.Add(createCellFromBordersChild(child, relNode, out childStyle));
+                        borderStyleString += childStyle;
                     }
 
+                    res.Add(string.Format("<td style=\"{0}\" {1} {2} >", borderStyleString, colSpan, rowSpan));
+                    res.AddRange(childContents);
                     res.Add("</td>");
                 }
                 res.Add("</tr>");

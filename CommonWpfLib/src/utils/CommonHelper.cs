@@ -940,13 +940,13 @@ namespace CommonWpfLib.utils
 		{
 			Dictionary<int, List<UIElement>> rows = getMapOfRows(g);
 			Dictionary<int, List<UIElement>> res = new Dictionary<int, List<UIElement>>();
-			// Keys are read as 0..Count-1. This needs every row from 0 up to hold at least one
-			// child; a gap throws KeyNotFoundException.
-			for(int i=0;i<rows.Count;i++)
+			// The rows that hold children are numbered 0..Count-1 in grid order, so an empty row or
+			// a first row above 0 leaves no gap in the keys that the callers read.
+			foreach(int row in rows.Keys.OrderBy(k => k))
 			{
 				//отсортировать
-				List<UIElement> listOfCellsInRow = getCellsSorted(rows[i]);
-				res.Add(i,listOfCellsInRow);
+				List<UIElement> listOfCellsInRow = getCellsSorted(rows[row]);
+				res.Add(res.Count,listOfCellsInRow);
 			}
 			return res;
 		}

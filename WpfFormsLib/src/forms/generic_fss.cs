@@ -162,8 +162,7 @@ border: 1px solid black;
             List<double> widesi = getWides(g);
 
 
-            // Rows are read from zero up to map.Count minus one, so the map must hold every row
-            // index with no gaps.
+            // Rows are read from zero up to map.Count minus one; the map numbers them without gaps.
             Dictionary<int, List<UIElement>> map = CommonHelper.getMapOfRowsSorted(g);
 
             w.WriteLine(string.Format("<table>", map.Count));

@@ -26,9 +26,8 @@ namespace WpfFormsLib.forms
 
 
         /// <summary>
-        /// Rows are read by index 0..Count-1, so the sorted map must have contiguous row numbers
-        /// starting at 0 or a key lookup throws. Each row becomes one element named by its wrap
-        /// tag.
+        /// Rows are read by index 0..Count-1, as the sorted map numbers the rows that hold
+        /// children. Each row becomes one element named by its wrap tag.
         /// </summary>
         void drawPfrTable(XmlTextWriter w, PanelMulPfr pfr)
         {

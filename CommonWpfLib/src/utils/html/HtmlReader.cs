@@ -139,22 +139,18 @@ namespace CommonWpfLib.utils.html
                         (g.Tag as GridInfo).IsColsFinished = true;
                         (g.Tag as GridInfo).CurrCol = 0;
                     }
-                    // Attributes are wrapped in a dummy element and parsed as XML, so they must be
-                    // well-formed: quoted values, no bare names. For example colspan="2" gives cs
-                    // = 2.
+                    // colspan and rowspan are read from the attributes as HTML writes them: quoted or
+                    // not, beside bare names. For example colspan="2" or colspan=2 gives cs = 2.
                     if (tagStartName == "<td" || tagStartName == "<th")
                     {
                         int cs = 1;
                         int rs = 1;
                         if (!string.IsNullOrWhiteSpace(tagAttribs))
                         {
-                            string s111 = "<a " + tagAttribs + " />";
-                            System.Xml.XmlDocument xd = new System.Xml.XmlDocument();
-                            xd.LoadXml(s111);
-                            System.Xml.XmlAttribute xa1 = xd.DocumentElement.Attributes["colspan"];
-                            if (xa1 != null) cs = int.Parse(xa1.Value);
-                            xa1 = xd.DocumentElement.Attributes["rowspan"];
-                            if (xa1 != null) rs = int.Parse(xa1.Value);
+                            System.Text.RegularExpressions.Match xa1 = System.Text.RegularExpressions.Regex.Match(tagAttribs, @"(?:^|\s)colspan\s*=\s*[""']?\s*(\d+)");
+                            if (xa1.Success) cs = int.Parse(xa1.Groups[1].Value);
+                            xa1 = System.Text.RegularExpressions.Regex.Match(tagAttribs, @"(?:^|\s)rowspan\s*=\s*[""']?\s*(\d+)");
+                            if (xa1.Success) rs = int.Parse(xa1.Groups[1].Value);
                         }
                         WrapPanel wp = new WrapPanel();
                         string a1111 = writeUntilBodyEnds(sr, sb, wp);

@@ -39,13 +39,8 @@ namespace WpfFormsLib.classes.editor {
             s = s.Trim();
             list = list1;
 
-            // Codes are normalized on the current-period documents only, because list still holds
-            // list1 at this point. Previous-period documents selected below keep their leading
-            // zeros in code attributes.
-            normalizeCodes();
-
-            // The '◙' marker selects previous-period data. It is tested before the trim on line
-            // 54, which strips the marker from the ends of the string.
+            // The '◙' marker selects previous-period data. It is tested before the trim below,
+            // which strips the marker from the ends of the string.
             if ( s.Contains( '◙'.ToString() ) ) {
                 lastPeriod = true;
                 if ( listOld == null ) throw new Exception( "Не задан набор значений предыдущего периода!" );
@@ -54,6 +49,8 @@ namespace WpfFormsLib.classes.editor {
             // reads listOld instead of list1.
             if ( lastPeriod )
                 list = listOld;
+            // Codes are normalized on the documents selected above, the previous period's too.
+            normalizeCodes();
             string trimString = '{' + "}" + '◙'.ToString();
             // Trims braces and the period marker from both ends only. The same characters inside
             // the string are left in place.
@@ -571,8 +568,8 @@ namespace WpfFormsLib.classes.editor {
         }
         /// <summary>
         /// Returns either a Matr or a boxed double, so callers must check the type. Both blank
-        /// gives a blank scalar. With secondIfNull, a single blank yields the other value, acting
-        /// as 0 for + and -; otherwise it yields 0, as for * and /.
+        /// gives a blank scalar. With secondIfNull, a single blank counts as 0, as for + and -;
+        /// otherwise the result is 0, as for * and /.
         /// </summary>
         protected object procScalar( Matr m, Func<double, double, double> calcResult,
                 bool secondIfNull = true ) {
@@ -586,7 +583,7 @@ namespace WpfFormsLib.classes.editor {
                 mm.setValue( 0, 0, "" );
                 return mm;
             } else if ( val1 == null ) {
-                if ( secondIfNull ) return val2;
+                if ( secondIfNull ) return calcResult( 0, val2.Value );
                 else {
                     return (double) 0;
                 }

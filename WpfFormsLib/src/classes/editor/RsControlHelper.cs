@@ -1299,7 +1299,7 @@ namespace WpfFormsLib.classes.editor
             int ind = 0;
             while (ind0 != -1)
             {
-                s = s.Replace("-", " " + pred[ind].ToString() + " ");
+                s = s.Remove(ind0, 1).Insert(ind0, " " + pred[ind].ToString() + " ");
                 ind++;
                 ind0 = s.IndexOf("-");
             }
@@ -1618,14 +1618,13 @@ namespace WpfFormsLib.classes.editor
         }
 
         /// <summary>
-        /// Returns the first '*' or '/', so multiplication and division take precedence. With no
-        /// such sign it falls back to 0, so '+' and '-' are applied strictly from the left.
+        /// Returns the first '*' or '/', whichever comes first, so multiplication and division
+        /// take precedence and go from the left: a/b*c is (a/b)*c. With no such sign it falls
+        /// back to 0, so '+' and '-' are applied strictly from the left.
         /// </summary>
         private int getInd(string s)
         {
-            int i = s.IndexOf("*");
-            if (i != -1) return i;
-            i = s.IndexOf("/");
+            int i = s.IndexOfAny("*/".ToCharArray());
             if (i != -1) return i;
             return 0;
         }
